@@ -42,7 +42,7 @@ namespace Conjugation
                     foreach (VerbInfo vVerbInstance in VerbsInSentence)
                     {
                         if (vVerbInstance.LightVerbIndex ==
-                            d[iSentenceTokenCounter - 1].HeadNumber)
+                            d[iSentenceTokenCounter].HeadNumber)
                         {
                             // A later match overwrites this, so the match nearest the sentence
                             // start wins.

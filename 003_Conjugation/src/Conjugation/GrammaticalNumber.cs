@@ -1,0 +1,9 @@
+namespace Conjugation
+{
+    public enum GrammaticalNumber
+    {
+        ssNone,
+        Singular,
+        Plural
+    }
+}
