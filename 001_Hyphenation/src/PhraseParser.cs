@@ -3,6 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VerbInflector;
+using ParsedWord = Conjugation.WordAnalysis;
+using PartOfSpeech = Conjugation.VerbFormEntry;
+using VerbLexicon = Conjugation.VerbFormBuilder;
 
 namespace Hyphenation {
     public sealed partial class PhraseParser {
@@ -54,15 +57,15 @@ namespace Hyphenation {
                 return j;
             }
 
-            if (VerbLexicon.GetIrregularAnyTenseVerb(i) != null) return true;
+            if (VerbLexicon.FindEntry(i) != null) return true;
 
             // A contraction is tried first as "xxx not" (drop the final "t", add "not"), then with
             // "n't" removed. Only a Simple-tense match counts, so other contracted forms are
             // rejected.
             if (i.EndsWith("n't")) {
-                PartOfSpeech res = VerbLexicon.GetIrregularAnyTenseVerb(i.Remove(i.Length - 1, 1) + "not");
+                PartOfSpeech res = VerbLexicon.FindEntry(i.Remove(i.Length - 1, 1) + "not");
                 if (res == null) {
-                    res = VerbLexicon.GetIrregularAnyTenseVerb(i.Remove(i.Length - 2, 2));
+                    res = VerbLexicon.FindEntry(i.Remove(i.Length - 2, 2));
                 }
 
                 PartOfSpeech v = res;
@@ -91,13 +94,13 @@ namespace Hyphenation {
         /// lexicon may later hand back the changed values.
         /// </summary>
         public static PartOfSpeech LookupVerbInfo(string i) {
-            PartOfSpeech res = VerbLexicon.GetIrregularAnyTenseVerb(i);
+            PartOfSpeech res = VerbLexicon.FindEntry(i);
             if (res != null) return res;
 
             if (i.EndsWith("n't")) {
-                PartOfSpeech v = VerbLexicon.GetIrregularAnyTenseVerb(i.Remove(i.Length - 1, 1) + "not");
+                PartOfSpeech v = VerbLexicon.FindEntry(i.Remove(i.Length - 1, 1) + "not");
                 if (v == null) {
-                    v = VerbLexicon.GetIrregularAnyTenseVerb(i.Remove(i.Length - 2, 2));
+                    v = VerbLexicon.FindEntry(i.Remove(i.Length - 2, 2));
                 }
                 if (v != null && v.TenseRule == TenseFormationType.Simple) {
                     res = v;
@@ -143,7 +146,7 @@ namespace Hyphenation {
                 bool isAccented;
                 var p = i[m];
                 if (p == null || p.Count == 0) continue;
-                List<ParsedWord> n = VerbLexicon.Parse(j ? p.Select((s) => WordLists.IsIgnorableWord(s)
+                List<ParsedWord> n = VerbLexicon.ExtractVerbForms(j ? p.Select((s) => WordLists.IsIgnorableWord(s)
                                                                    ? s
                                                                    : NameNormalizer.NormalizeFullName(s, out isAccented)).ToArray()
                                                      : p.ToArray());
@@ -199,7 +202,7 @@ namespace Hyphenation {
                         if (wordPosTag.DependencyRelation.Equals("xcomp")) {
                             for (int r = 0; r < results.Count; r++) {
                                 if (wordPosTag.HeadNumber == results[r].SecondaryRank) {
-                                    if (results[r].IsVerb) {
+                                    if (results[r].HasCategory) {
                                         if (results[r].Category.TenseRule == TenseFormationType.Present) {
                                             results[r].Category.TenseRule = TenseFormationType.Simple;
                                             results[r].Word = word + " " + results[r].Word;
@@ -223,7 +226,7 @@ namespace Hyphenation {
                     } else if (wordPosTag.DependencyRelation.Equals("prepc")) {
                         for (int r = 0; r < results.Count; r++) {
                             if (wordPosTag.HeadNumber == results[r].SecondaryRank) {
-                                if (results[r].IsVerb) {
+                                if (results[r].HasCategory) {
                                     results[r].Category.preposition = wordPosTag.WordForm;
                                     results[r].Word = word + " " + results[r].Word;
                                     results[r].Syllables = word + " " + results[r].Syllables;
@@ -238,7 +241,7 @@ namespace Hyphenation {
                         if (q > 0 && q < o - 1 && wordPosTag.DependencyRelation.Equals("tmod")) {
                             if (n[q - 1].DependencyRelation.Equals("npadvmod")) {
                                 for (int r = 0; r < results.Count; r++) {
-                                    if (results[r].IsVerb) {
+                                    if (results[r].HasCategory) {
                                         if (wordPosTag.HeadNumber == results[r].SecondaryRank || n[q - 1].HeadNumber == results[r].SecondaryRank) {
                                             string comb = n[q - 1].WordForm + " " + word;
                                             results[r].Category.preposition = comb;
@@ -256,10 +259,10 @@ namespace Hyphenation {
                         // third-person Present. As above, the shared lexicon object is modified in
                         // place.
                         if (word.EndsWith("n't")) {
-                            PartOfSpeech vVer = VerbLexicon.GetIrregularAnyTenseVerb(word.Remove(word.Length - 1, 1)
+                            PartOfSpeech vVer = VerbLexicon.FindEntry(word.Remove(word.Length - 1, 1)
                                       + "not");
                             if (vVer == null) {
-                                vVer = VerbLexicon.GetIrregularAnyTenseVerb(word.Remove(word.Length - 2, 2));
+                                vVer = VerbLexicon.FindEntry(word.Remove(word.Length - 2, 2));
                             }
                             PartOfSpeech v = vVer;
                             if (v != null && v.TenseRule == TenseFormationType.Simple) {
@@ -292,7 +295,7 @@ namespace Hyphenation {
                 bool laptop;
                 // diff_tense switches on name normalization for each token; the accent flag is
                 // ignored.
-                List<ParsedWord> n = VerbLexicon.Parse(new[] { diff_tense ? NameNormalizer.NormalizeFullName(a3, out laptop) : a3 });
+                List<ParsedWord> n = VerbLexicon.ExtractVerbForms(new[] { diff_tense ? NameNormalizer.NormalizeFullName(a3, out laptop) : a3 });
                 int o = n.Count;
                 var results = new List<WordEntry>();
                 for (int q = o - 1; q >= 0; q--) {
@@ -313,7 +316,7 @@ namespace Hyphenation {
                         if (wordPosTag.DependencyRelation.Equals("xcomp")) {
                             for (int r = 0; r < results.Count; r++) {
                                 if (wordPosTag.HeadNumber == results[r].SecondaryRank) {
-                                    if (results[r].IsVerb) {
+                                    if (results[r].HasCategory) {
                                         if (results[r].Category.TenseRule == TenseFormationType.Present) {
                                             results[r].Category.TenseRule = TenseFormationType.Simple;
                                             results[r].Word = word + " " + results[r].Word;
@@ -337,7 +340,7 @@ namespace Hyphenation {
                     } else if (wordPosTag.DependencyRelation.Equals("prepc")) {
                         for (int r = 0; r < results.Count; r++) {
                             if (wordPosTag.HeadNumber == results[r].SecondaryRank) {
-                                if (results[r].IsVerb) {
+                                if (results[r].HasCategory) {
                                     results[r].Category.preposition = wordPosTag.WordForm;
                                     results[r].Word = word + " " + results[r].Word;
                                     results[r].Syllables = word + " " + results[r].Syllables;
@@ -349,12 +352,9 @@ namespace Hyphenation {
                         if (q > 0 && q < o - 1 && wordPosTag.DependencyRelation.Equals("tmod")) {
                             if (n[q - 1].DependencyRelation.Equals("npadvmod")) {
                                 for (int r = 0; r < results.Count; r++) {
-                                    if (results[r].IsVerb) {
+                                    if (results[r].HasCategory) {
                                         if (wordPosTag.HeadNumber == results[r].SecondaryRank || n[q - 1].HeadNumber == results[r].SecondaryRank) {
-                                            // This concatenates the ParsedWord object itself, not
-                                            // its WordForm, so the text depends on that type's
-                                            // ToString.
-                                            string comb = n[q - 1] + " " + word;
+                                            string comb = n[q - 1].WordForm + " " + word;
                                             results[r].Category.preposition = comb;
                                             results[r].Word = comb + " " + results[r].Word;
                                             results[r].Syllables = comb + " " + results[r].Syllables;
@@ -367,10 +367,10 @@ namespace Hyphenation {
                             }
                         }
                         if (word.EndsWith("n't")) {
-                            PartOfSpeech vVer = VerbLexicon.GetIrregularAnyTenseVerb(word.Remove(word.Length - 1, 1)
+                            PartOfSpeech vVer = VerbLexicon.FindEntry(word.Remove(word.Length - 1, 1)
                                       + "not");
                             if (vVer == null) {
-                                vVer = VerbLexicon.GetIrregularAnyTenseVerb(word.Remove(word.Length - 2, 2));
+                                vVer = VerbLexicon.FindEntry(word.Remove(word.Length - 2, 2));
                             }
                             PartOfSpeech v = vVer;
                             if (v != null && v.TenseRule == TenseFormationType.Simple) {

@@ -70,13 +70,13 @@ namespace Hyphenation {
                 {
                     if (tagNames.Contains("Verb"))
                     {
-                        if (word.IsVerb)
+                        if (word.HasCategory)
                         {
                             suffix += " (verb)";
                         }
                     }
 
-                    foreach (var tag in word.Tags)
+                    foreach (var tag in word.Attributes)
                     {
                         if (tagNames.Contains(tag.Key))
                         {

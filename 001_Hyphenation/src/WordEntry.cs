@@ -1,3 +1,5 @@
+using PartOfSpeech = Conjugation.VerbFormEntry;
+
 namespace Hyphenation
 {
 	/// <summary>
@@ -151,6 +153,29 @@ namespace Hyphenation
             get
             {
                 return (Category == null ? 1 : 0) == NumericConstants.Get(188);
+            }
+        }
+
+        /// <summary>
+        /// A punctuation token, which JoinTokens attaches to the word before it.
+        /// </summary>
+        public bool IsPunctuation
+        {
+            get
+            {
+                return TextNormalizer.IsDelimitedToken(Word);
+            }
+        }
+
+        /// <summary>
+        /// A "n't" form that the phrase parser resolved to a verb entry; its lemma comes from that
+        /// entry.
+        /// </summary>
+        public bool IsContractedForm
+        {
+            get
+            {
+                return HasCategory && Word.EndsWith("n't");
             }
         }
 

@@ -62,7 +62,7 @@ namespace Hyphenation
                 var currentWord = words[i].Word;
                 if (words[i].IsContractedForm)
                 {
-                    words[i].Alternates.Add(words[i].Category.GetTag() + (deleteDoubleConsonantInSuffix ? POSTagHelper.Of : string.Empty));
+                    words[i].Alternates.Add(words[i].Category.Verb.GetLemma() + (deleteDoubleConsonantInSuffix ? POSTagHelper.Of : string.Empty));
                 }
 
                 // Contracted forms get their category tag above and are lemmatized only if the
@@ -271,7 +271,7 @@ namespace Hyphenation
                         var verbInfo = PhraseParser.LookupVerbInfo(stem);
                         if (verbInfo != null)
                         {
-                            stems.Add(verbInfo.Value.DerivationRoot);
+                            stems.Add(verbInfo.Verb.GetLemma());
                         }
                     }
 

@@ -1067,7 +1067,7 @@ namespace Conjugation
                     if (value is VerbFormEntry)
                     {
                         var entry = (VerbFormEntry)value;
-                        tenseFormation = entry.TenseFormation;
+                        tenseFormation = entry.TenseRule;
                         var entryPerson = entry.Person;
                         person = entryPerson;
                         number = (GrammaticalNumber)ConstantPool.Get(1340);

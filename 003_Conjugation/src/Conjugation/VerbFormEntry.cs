@@ -15,16 +15,19 @@ namespace Conjugation
 
         public Verb Verb { get; private set; }
         public VerbForm Features { get; private set; }
-        public PersonType AttachedPronoun { get; set; }
-        public string AttachedPronounString { get; set; }
+        public PersonType AttachedPronoun { get; private set; }
+        public string AttachedPronounString { get; private set; }
+        public string preposition;
 
-        public TenseFormationType TenseFormation
+        public TenseFormationType TenseRule
         {
             get { return Features.TenseMoodAspect; }
+            set { Features.TenseMoodAspect = value; }
         }
         public PersonType Person
         {
             get { return Features.Person; }
+            set { Features.Person = value; }
         }
         public TensePositivity Positivity
         {

@@ -35,5 +35,18 @@ namespace Conjugation
         public VerbForm MorphoSyntacticFeats { get; private set; }
         public Chasbidegi ChasbidegiType { get; private set; }
         public VerbFormEntry VerbInfo { get; private set; }
+
+        public bool IsVerb()
+        {
+            return CPOSTag == "VERB";
+        }
+
+        /// <summary>
+        /// The word form split into its prefix, stem and affix parts.
+        /// </summary>
+        public string GetSyllables()
+        {
+            return VerbFormBuilder.FormatWordForm(this, false);
+        }
     }
 }
