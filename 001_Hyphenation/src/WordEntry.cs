@@ -167,6 +167,14 @@ namespace Hyphenation
             }
         }
 
+        public bool IsAbbreviation
+        {
+            get
+            {
+                return TextNormalizer.Abbreviations.Contains(Word);
+            }
+        }
+
         /// <summary>
         /// A "n't" form that the phrase parser resolved to a verb entry; its lemma comes from that
         /// entry.

@@ -33,6 +33,14 @@ namespace App.Segmentation
         {
             return BitConverter.ToInt32(Constants.Data, offset);
         }
+        internal static int GetInt32(int offset)
+        {
+            return ReadInt32(offset);
+        }
+        internal static double GetDouble(int offset)
+        {
+            return ReadDouble(offset);
+        }
         internal static long ReadInt64(int offset)
         {
             return BitConverter.ToInt64(Constants.Data, offset);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Reflection;
+using Token = Hyphenation.WordEntry;
 
 namespace App.Segmentation
 {
@@ -30,6 +31,7 @@ namespace App.Segmentation
         private static List<ReplacementRule> secondaryRules;
         private static HashSet<string> noStatsWords;
         internal static readonly HashSet<string> EdgeSymbols;
+        internal static readonly HashSet<string> AlternateSymbols;
 
         /// <summary>
         /// Combined tags looked up as a set.
@@ -37,6 +39,7 @@ namespace App.Segmentation
         static LexiconData()
         {
             EdgeSymbols = new HashSet<string>(new[] { "VB+PRP", "NN+PRP", "DT+PRP" });
+            AlternateSymbols = new HashSet<string>();
         }
 
         #region jj
@@ -183,15 +186,15 @@ namespace App.Segmentation
                 IEnumerable<TextPair<string, string>> lines =
                  from line in text.Split('\n') select
                  new TextPair<string, string>(line, line.Trim());
-                IEnumerable<FieldedPair<TextPair<string, string>, string[]>> splitLines
-                    = from pair in lines select new FieldedPair<TextPair<string, string>, string[]>(pair, pair.l.Split(' '));
-                IEnumerable<CountedPair<FieldedPair<TextPair<string, string>, string[]>, int>> counted
+                IEnumerable<TextPair<TextPair<string, string>, string[]>> splitLines
+                    = from pair in lines select new TextPair<TextPair<string, string>, string[]>(pair, pair.Second.Split(' '));
+                IEnumerable<TextPair<TextPair<TextPair<string, string>, string[]>, int>> counted
                     = from entry in splitLines
-                      select new CountedPair<FieldedPair<TextPair<string, string>, string[]>, int>(entry, entry.fields.Length > 2 ? int.Parse(entry.fields[2]) : 0);
-                IEnumerable<CountedPair<FieldedPair<TextPair<string, string>, string[]>, int>> valid
-                    = from item in counted where !(string.IsNullOrEmpty(item.f().e().l) || item.f().fields.Length <= 3) select item;
+                      select new TextPair<TextPair<TextPair<string, string>, string[]>, int>(entry, entry.Second.Length > 2 ? int.Parse(entry.Second[2]) : 0);
+                IEnumerable<TextPair<TextPair<TextPair<string, string>, string[]>, int>> valid
+                    = from item in counted where !(string.IsNullOrEmpty(item.First.First.Second) || item.First.Second.Length <= 3) select item;
                 IEnumerable<System.Collections.Generic.KeyValuePair<string, double>> pairs
-                    = from item in valid select new System.Collections.Generic.KeyValuePair<string, double>(item.f().fields[3], item.cnt);
+                    = from item in valid select new System.Collections.Generic.KeyValuePair<string, double>(item.First.Second[3], item.Second);
                 // Keys must be unique: a repeated fourth field makes ToDictionary throw rather
                 // than overwrite.
                 Dictionary<String, double> result = pairs.ToDictionary(c => c.Key, c => c.Value);

@@ -22,6 +22,10 @@ namespace App.Segmentation
                 Messages.Data = cac268c7c4e5b4188affd8074911979cc.cc0feade976cdeffc61feb66e45ec8222(0, stream);
             }
         }
+        internal static string Get(int offset)
+        {
+            return GetString(offset);
+        }
         /// <summary>
         /// The prefix gives a byte count, so each character takes two bytes. For example, a prefix
         /// of 0x0A yields five characters.

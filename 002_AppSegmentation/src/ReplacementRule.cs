@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.IO;
 using posTagger;
+using Token = Hyphenation.WordEntry;
 namespace App.Segmentation{
 #pragma warning disable 1591
 	

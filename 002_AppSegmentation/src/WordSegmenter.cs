@@ -1,6 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NormalizeOptions = Hyphenation.ParseMode;
+using PathBuilder = Hyphenation.TextResources;
+using TextNormalizer = Hyphenation.WordFormResolver;
+using Token = Hyphenation.WordEntry;
+using TokenTag = Conjugation.VerbFormEntry;
 
 namespace App.Segmentation
 {
@@ -43,9 +48,9 @@ namespace App.Segmentation
             {
                 return Messages.Get(247);
             }
-            if (!string.IsNullOrEmpty(token.Tag))
+            if (!string.IsNullOrEmpty(token.Notes))
             {
-                return token.Tag;
+                return token.Notes;
             }
             return ResolveTag(token.Word, options, isSentenceEnd);
         }
@@ -210,7 +215,7 @@ namespace App.Segmentation
 
         internal static List<Token> SegmentPlain(string text, ConversionOptions options)
         {
-            return SegmentPlain(Normalizer.Tokenize(text, Constants.GetInt32(660) != 0, Constants.GetInt32(664) != 0, Constants.GetInt32(668) != 0, (NormalizeOptions)Constants.GetInt32(672)), options);
+            return SegmentPlain(Normalizer.LemmatizeSentence(text, Constants.GetInt32(660) != 0, Constants.GetInt32(664) != 0, Constants.GetInt32(668) != 0, (NormalizeOptions)Constants.GetInt32(672)), options);
         }
 
         /// <summary>
@@ -223,7 +228,7 @@ namespace App.Segmentation
             var result = new List<Token>();
             var tags = LexiconData.GetTagWeights(options).Keys.ToArray();
             var tagCount = LexiconData.GetTagWeights(options).Count;
-            var sentences = PathBuilder.SplitSentences(tokens);
+            var sentences = PathBuilder.GroupByTag(tokens);
             foreach (var sentence in sentences)
             {
                 if (sentence == null || sentence.Count == 0)
@@ -237,29 +242,29 @@ namespace App.Segmentation
                 // but it is added to the output.
                 if (!words[words.Count - Constants.GetInt32(676)].IsPunctuation)
                 {
-                    words.Add(new Token(Messages.Get(295), (TokenTag)null, words[words.Count - Constants.GetInt32(680)].SentenceIndex, words[words.Count - Constants.GetInt32(684)].Position + Constants.GetInt32(688), Constants.GetInt32(692)));
+                    words.Add(new Token(Messages.Get(295), (TokenTag)null, words[words.Count - Constants.GetInt32(680)].PrimaryRank, words[words.Count - Constants.GetInt32(684)].SecondaryRank + Constants.GetInt32(688), Constants.GetInt32(692)));
                 }
                 var costs = new double[length, tagCount];
                 var backPointers = new int[length, tagCount];
                 // Lemmas are normalized and then filtered by whether they equal the word itself.
                 // The resulting list is passed to the emission score.
-                var candidates = words[Constants.GetInt32(696)].Lemmas
-                    .Select<string, string>(TextNormalizer.Normalize)
+                var candidates = words[Constants.GetInt32(696)].Alternates
+                    .Select<string, string>(TextNormalizer.ExtractSegment)
                     .Where(lemma => (lemma.Equals(words[Constants.GetInt32(1452)].Word) ? 1 : 0) == Constants.GetInt32(1456))
                     .ToList();
                 for (var tag = Constants.GetInt32(700); tag < tagCount; tag += Constants.GetInt32(724))
                 {
                     // The first word is scored against the transition from the boundary tag, which
                     // stands for the start of a sentence.
-                    costs[Constants.GetInt32(704), tag] = -Math.Log(TransitionProbability(tags[tag], Messages.Get(240), options) * EmissionProbability(words[Constants.GetInt32(708)].Word, tags[tag], options, words[Constants.GetInt32(712)].Tag, candidates), Constants.GetDouble(716));
+                    costs[Constants.GetInt32(704), tag] = -Math.Log(TransitionProbability(tags[tag], Messages.Get(240), options) * EmissionProbability(words[Constants.GetInt32(708)].Word, tags[tag], options, words[Constants.GetInt32(712)].Notes, candidates), Constants.GetDouble(716));
                 }
                 var position = Constants.GetInt32(728);
                 while (position < length)
                 {
                     // The lambda captures position, which changes each step; ToList forces it
                     // right away, so each list holds only the current word's candidates.
-                    candidates = words[position].Lemmas
-                        .Select<string, string>(TextNormalizer.Normalize)
+                    candidates = words[position].Alternates
+                        .Select<string, string>(TextNormalizer.ExtractSegment)
                         .Where(lemma => (lemma.Equals(words[position].Word) ? 1 : 0) == Constants.GetInt32(1460))
                         .ToList();
                     for (var tag = Constants.GetInt32(732); tag < tagCount; tag += Constants.GetInt32(768))
@@ -267,7 +272,7 @@ namespace App.Segmentation
                         // The emission does not depend on the previous tag, so it is computed once
                         // per tag outside the inner loop.
                         var best = Constants.GetDouble(736);
-                        var emission = EmissionProbability(words[position].Word, tags[tag], options, words[position].Tag, candidates);
+                        var emission = EmissionProbability(words[position].Word, tags[tag], options, words[position].Notes, candidates);
                         for (var previous = Constants.GetInt32(744); previous < tagCount; previous += Constants.GetInt32(764))
                         {
                             var cost = costs[position - Constants.GetInt32(748), previous] - Math.Log(TransitionProbability(tags[tag], tags[previous], options) * emission, Constants.GetDouble(752));
@@ -308,7 +313,7 @@ namespace App.Segmentation
                     // set.
                     if (!tags[path[index]].Equals(Messages.Get(240)))
                     {
-                        words[index].SetReading(Messages.Get(298) + options, tags[path[index]]);
+                        words[index].AddAttribute(Messages.Get(298) + options, tags[path[index]]);
                     }
                 }
                 result.AddRange(words);
@@ -318,7 +323,7 @@ namespace App.Segmentation
 
         internal static List<Token> SegmentWithPrefix(string text, ConversionOptions options)
         {
-            return SegmentWithPrefix(Normalizer.Tokenize(text, Constants.GetInt32(848) != 0, Constants.GetInt32(852) != 0, Constants.GetInt32(856) != 0, (NormalizeOptions)Constants.GetInt32(860)), options);
+            return SegmentWithPrefix(Normalizer.LemmatizeSentence(text, Constants.GetInt32(848) != 0, Constants.GetInt32(852) != 0, Constants.GetInt32(856) != 0, (NormalizeOptions)Constants.GetInt32(860)), options);
         }
 
         /// <summary>
@@ -331,9 +336,9 @@ namespace App.Segmentation
             var pairs = new List<KeyValuePair<Token, string>>();
             foreach (var token in tagged)
             {
-                var reading = token.Readings.ContainsKey(Messages.Get(298) + options)
-                    ? token.Readings[Messages.Get(298) + options]
-                    : token.Tag;
+                var reading = token.Attributes.ContainsKey(Messages.Get(298) + options)
+                    ? token.Attributes[Messages.Get(298) + options]
+                    : token.Notes;
                 pairs.Add(new KeyValuePair<Token, string>(token, reading));
             }
             foreach (var rule in LexiconData.GetTokens(options))
@@ -348,8 +353,8 @@ namespace App.Segmentation
                 if (!pair.Key.Word.Equals(Messages.Get(240)) && !pair.Value.Equals(Messages.Get(240)))
                 {
                     var copy = new Token(pair.Key);
-                    copy.RemoveReading(Messages.Get(298) + options);
-                    copy.SetReading(Messages.Get(298) + options, pair.Value);
+                    copy.RemoveAttribute(Messages.Get(298) + options);
+                    copy.AddAttribute(Messages.Get(298) + options, pair.Value);
                     result.Add(copy);
                 }
             }
@@ -358,7 +363,7 @@ namespace App.Segmentation
 
         internal static List<Token> SegmentWithSuffix(string text, ConversionOptions options)
         {
-            return SegmentWithSuffix(Normalizer.Tokenize(text, Constants.GetInt32(864) != 0, Constants.GetInt32(868) != 0, Constants.GetInt32(872) != 0, (NormalizeOptions)Constants.GetInt32(876)), options);
+            return SegmentWithSuffix(Normalizer.LemmatizeSentence(text, Constants.GetInt32(864) != 0, Constants.GetInt32(868) != 0, Constants.GetInt32(872) != 0, (NormalizeOptions)Constants.GetInt32(876)), options);
         }
 
         /// <summary>
@@ -372,20 +377,20 @@ namespace App.Segmentation
                 LexiconData.LoadAllResources();
             }
             var pairs = new List<KeyValuePair<Token, string>>();
-            var sentences = PathBuilder.SplitSentences(tokens);
+            var sentences = PathBuilder.GroupByTag(tokens);
             foreach (var sentence in sentences)
             {
                 var current = sentence;
                 // Each sentence is opened with a boundary token placed one position before its
                 // first word, so rules can match at a sentence start.
-                pairs.Add(new KeyValuePair<Token, string>(new Token(Messages.Get(240), (TokenTag)null, current[Constants.GetInt32(880)].SentenceIndex, current[Constants.GetInt32(884)].Position - Constants.GetInt32(888), Constants.GetInt32(892)), Messages.Get(240)));
+                pairs.Add(new KeyValuePair<Token, string>(new Token(Messages.Get(240), (TokenTag)null, current[Constants.GetInt32(880)].PrimaryRank, current[Constants.GetInt32(884)].SecondaryRank - Constants.GetInt32(888), Constants.GetInt32(892)), Messages.Get(240)));
                 // A token counts as sentence-final when its Position equals the sentence length.
-                pairs.AddRange(current.Select(token => new KeyValuePair<Token, string>(token, ResolveTag(token, options, token.Position == current.Count))));
+                pairs.AddRange(current.Select(token => new KeyValuePair<Token, string>(token, ResolveTag(token, options, token.SecondaryRank == current.Count))));
             }
             // Indexes the last sentence directly, so an empty token list or an empty last sentence
             // fails here. The closing boundary is placed after the last word.
             var last = sentences[sentences.Count - Constants.GetInt32(896)][sentences[sentences.Count - Constants.GetInt32(900)].Count - Constants.GetInt32(904)];
-            pairs.Add(new KeyValuePair<Token, string>(new Token(Messages.Get(240), (TokenTag)null, last.SentenceIndex, last.Position + Constants.GetInt32(908), Constants.GetInt32(912)), Messages.Get(240)));
+            pairs.Add(new KeyValuePair<Token, string>(new Token(Messages.Get(240), (TokenTag)null, last.PrimaryRank, last.SecondaryRank + Constants.GetInt32(908), Constants.GetInt32(912)), Messages.Get(240)));
             foreach (var rule in LexiconData.GetTokens(options))
             {
                 pairs = ReplacementRule.ApplyRules(pairs, rule);
@@ -396,7 +401,7 @@ namespace App.Segmentation
                 if (!pair.Key.Word.Equals(Messages.Get(240)) && !pair.Value.Equals(Messages.Get(240)))
                 {
                     var copy = new Token(pair.Key);
-                    copy.SetReading(Messages.Get(298) + options, pair.Value);
+                    copy.AddAttribute(Messages.Get(298) + options, pair.Value);
                     result.Add(copy);
                 }
             }
@@ -405,7 +410,7 @@ namespace App.Segmentation
 
         internal static List<Token> ApplyReadings(string text, ConversionOptions options)
         {
-            return ApplyReadings(Normalizer.Tokenize(text, Constants.GetInt32(916) != 0, Constants.GetInt32(920) != 0, Constants.GetInt32(924) != 0, (NormalizeOptions)Constants.GetInt32(928)), options);
+            return ApplyReadings(Normalizer.LemmatizeSentence(text, Constants.GetInt32(916) != 0, Constants.GetInt32(920) != 0, Constants.GetInt32(924) != 0, (NormalizeOptions)Constants.GetInt32(928)), options);
         }
 
         /// <summary>
@@ -425,8 +430,8 @@ namespace App.Segmentation
                 var key = Messages.Get(298) + options;
                 var isSentenceEnd = (index == tokens.Count - Constants.GetInt32(936)
                     ? Constants.GetInt32(948)
-                    : ((tokens[index].SentenceIndex == tokens[index + Constants.GetInt32(940)].SentenceIndex ? 1 : 0) == Constants.GetInt32(944) ? 1 : 0)) != 0;
-                tokens[index].SetReading(key, ResolveTag(tokens[index], options, isSentenceEnd));
+                    : ((tokens[index].PrimaryRank == tokens[index + Constants.GetInt32(940)].PrimaryRank ? 1 : 0) == Constants.GetInt32(944) ? 1 : 0)) != 0;
+                tokens[index].AddAttribute(key, ResolveTag(tokens[index], options, isSentenceEnd));
                 index += Constants.GetInt32(952);
             }
             return tokens;
