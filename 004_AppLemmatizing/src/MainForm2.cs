@@ -9,6 +9,8 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Diagnostics;
+using ResultFormatter = Hyphenation.TextResources;
+using Token = Hyphenation.WordEntry;
 
 namespace App.Lemmatizing
 {
@@ -69,7 +71,7 @@ namespace App.Lemmatizing
                 List<Token> tokens = Tokenizer.Tokenize(textBoxInput.Text, SelectedLevel, SelectedUnit);
                 // The unit is passed to the formatter as a LevelOfLemmatizer by its integer value,
                 // so the two enums must keep matching numeric values for each unit.
-                textBoxOutput.Text = ResultFormatter.Format(tokens, false, (Lemmatizer.LevelOfLemmatizer)((int)SelectedUnit), new string[] { "  " + default(ProcessingMode).ToString(), "   " + default(ProcessingMode).ToString() });
+                textBoxOutput.Text = ResultFormatter.JoinTokens(tokens, false, (Lemmatizer.LevelOfLemmatizer)((int)SelectedUnit), new string[] { "  " + default(ProcessingMode).ToString(), "   " + default(ProcessingMode).ToString() });
                 // The elapsed time is read before Stop, and it covers both tokenizing and
                 // formatting.
                 textBoxTime.Text = stopwatch.ElapsedMilliseconds + AppResources.text__ms;
@@ -455,7 +457,7 @@ namespace App.Lemmatizing
         private Button buttonAbout;
         private ComboBox comboBoxUnit;
         private GroupBox groupBoxUnit;
-        private System.Windows.Forms.IContainer components;
+        private System.ComponentModel.IContainer components;
         #endregion
     }
 }
