@@ -72,6 +72,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ParsedConditionRetagsAndWritesWellFormedMarkup()
+        {
+            var rule = ReplacementRule.ParseRule("(NN → VB (tag TO -1 2)) $");
+
+            var condition = Assert.Single(rule.RuleConditions);
+            Assert.Equal(ConditionType.Tag, condition.Type);
+            Assert.Equal("TO", condition.Value);
+            Assert.Equal(new[] { -1, 2 }, condition.Position);
+
+            var markup = System.Xml.Linq.XElement.Parse(condition.ToString());
+            Assert.Equal("tag", markup.Element("type").Value);
+            Assert.Equal("TO", markup.Element("value").Value);
+            Assert.Equal("-1;2", markup.Element("position").Value);
+        }
+
+        [Fact]
         public void CountedCountsEveryDisagreementButCountChangesOnlyOldFormWords()
         {
             var reference = Tagged("to", "TO", "run", "NN", "fast", "RB");

@@ -38,12 +38,12 @@ namespace Hyphenation {
                 new HashSet<string>(TextResources.ReadResourceLines("ModalVerbNotAllowedTenseFormationTypes"));
 
             // Joins the resource lines into one anchored alternation; lines "a" and "b" give
-            // "^(a)|(b)$". Aggregate without a seed throws on an empty resource, so each pattern
+            // "^((a)|(b))$". Aggregate without a seed throws on an empty resource, so each pattern
             // file needs at least one line.
-            VerbPrefix = @"^(" + TextResources.ReadResourceLines("VerbPrefix")
-                       .Aggregate((l, r) => l + @")|(" + r) + @")$";
-            VerbPostfix = @"^(" + TextResources.ReadResourceLines("VerbPostfix")
-                       .Aggregate((l, r) => l + @")|(" + r) + @")$";
+            VerbPrefix = @"^((" + TextResources.ReadResourceLines("VerbPrefix")
+                       .Aggregate((l, r) => l + @")|(" + r) + @"))$";
+            VerbPostfix = @"^((" + TextResources.ReadResourceLines("VerbPostfix")
+                       .Aggregate((l, r) => l + @")|(" + r) + @"))$";
 
             TextResources.EnsureInitialized();
         }
@@ -89,9 +89,8 @@ namespace Hyphenation {
         }
 
         /// <summary>
-        /// Same contraction handling as IsInflectedVerb, but the matched entry is rewritten to
-        /// third-person Present. The object returned by the lexicon is modified in place, so the
-        /// lexicon may later hand back the changed values.
+        /// Same contraction handling as IsInflectedVerb, but a copy of the matched entry is
+        /// rewritten to third-person Present, so the lexicon's own entry keeps its values.
         /// </summary>
         public static PartOfSpeech LookupVerbInfo(string i) {
             PartOfSpeech res = VerbLexicon.FindEntry(i);
@@ -103,7 +102,7 @@ namespace Hyphenation {
                     v = VerbLexicon.FindEntry(i.Remove(i.Length - 2, 2));
                 }
                 if (v != null && v.TenseRule == TenseFormationType.Simple) {
-                    res = v;
+                    res = new PartOfSpeech(v.Verb, v.Features.Clone());
                     res.TenseRule = TenseFormationType.Present;
                     res.Person = PersonType.Third;
                 }
@@ -256,8 +255,7 @@ namespace Hyphenation {
                             }
                         }
                         // A non-verb contraction with a Simple-tense base is recorded as
-                        // third-person Present. As above, the shared lexicon object is modified in
-                        // place.
+                        // third-person Present, on a copy of the lexicon's entry as above.
                         if (word.EndsWith("n't")) {
                             PartOfSpeech vVer = VerbLexicon.FindEntry(word.Remove(word.Length - 1, 1)
                                       + "not");
@@ -266,7 +264,7 @@ namespace Hyphenation {
                             }
                             PartOfSpeech v = vVer;
                             if (v != null && v.TenseRule == TenseFormationType.Simple) {
-                                vertOut.Category = v;
+                                vertOut.Category = new PartOfSpeech(v.Verb, v.Features.Clone());
                                 vertOut.Category.TenseRule = TenseFormationType.Present;
                                 vertOut.Category.Person = PersonType.Third;
                             }
@@ -374,7 +372,7 @@ namespace Hyphenation {
                             }
                             PartOfSpeech v = vVer;
                             if (v != null && v.TenseRule == TenseFormationType.Simple) {
-                                vertOut.Category = v;
+                                vertOut.Category = new PartOfSpeech(v.Verb, v.Features.Clone());
                                 vertOut.Category.TenseRule = TenseFormationType.Present;
                                 vertOut.Category.Person = PersonType.Third;
                             }

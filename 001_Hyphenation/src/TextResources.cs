@@ -220,8 +220,8 @@ namespace Hyphenation {
 
             Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(@"Lemmatizer.Resource.Extra.Lemma.txt");
             if (stream != null)
+            using (StreamReader reader = new StreamReader(stream))
             {
-                StreamReader reader = new StreamReader(stream);
                 // Line breaks become ZWNJ so a single split yields the lines; a ZWNJ or ZWJ inside
                 // a line also splits it into separate entries.
                 string content = reader.ReadToEnd().Replace("\r", "").Replace("\n", "\u200C");
@@ -245,8 +245,8 @@ namespace Hyphenation {
             // "Folder.file".
             Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Lemmatizer.Resource." + fileName);
             if (stream != null)
+            using (StreamReader reader = new StreamReader(stream))
             {
-                StreamReader reader = new StreamReader(stream);
                 string content = TextNormalizer.NormalizeText(reader.ReadToEnd().Replace("\r", "").Replace("\n", "\u200C"), true);
                 return content.Split("\u200C".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
             }
@@ -265,7 +265,7 @@ namespace Hyphenation {
             List<string> lines = new List<string>();
             foreach (string resourceName in System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceNames())
             {
-                if (resourceName.StartsWith("Lemmatizer.Resource." + folderName + ".dat"))
+                if (resourceName.StartsWith("Lemmatizer.Resource." + folderName + ".") && resourceName.EndsWith(".dat"))
                 {
                     // Removes the 20 characters of "Lemmatizer.Resource.", because
                     // ReadResourceLines adds that prefix back.
@@ -316,8 +316,8 @@ namespace Hyphenation {
         {
             Stream stream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Lemmatizer.Resource." + fileName);
             if (stream != null)
+            using (StreamReader reader = new StreamReader(stream))
             {
-                StreamReader reader = new StreamReader(stream);
                 string content = TextNormalizer.NormalizeText(reader.ReadToEnd().Replace("\r", "").Replace("\n", "\u200C"), true);
                 return ParseDictionary(content.Split("\u200C".ToCharArray(), StringSplitOptions.RemoveEmptyEntries));
             }

@@ -84,10 +84,12 @@ namespace Hyphenation
                         {
                             words[i].Word = derivativeForm.Key;
                             // The merged form consumed the following word, so that entry is
-                            // dropped here and the loop moves on to the word after it; if this is
-                            // the last word, nextIdx was empty and RemoveAt(i + 1) is called with
-                            // an index equal to Count.
-                            words.RemoveAt(i + 1);
+                            // dropped here and the loop moves on to the word after it; the last
+                            // word has none to drop.
+                            if (i < words.Count - 1)
+                            {
+                                words.RemoveAt(i + 1);
+                            }
                         }
 
                         // if known list of lexeme is empty, lemmatize directly without recurrence

@@ -85,10 +85,10 @@ namespace Hyphenation
             foreach (DictionaryEntry de in ht)
             {
                 string normalized = TextNormalizer.NormalizeText(de.Key.ToString(), NumericConstants.Get(0) != 0);
-                if (!normalized.Equals(de.Key))
+                // A normalized form that is already a key, as a raw key or from another raw key
+                // that normalizes to the same text, keeps the entry it has.
+                if (!normalized.Equals(de.Key) && !substitutions.ContainsKey(normalized))
                 {
-                    // Add throws if the normalized form already exists as a key, for example when
-                    // two raw keys normalize to the same text.
                     substitutions.Add(normalized, TextNormalizer.NormalizeText(de.Value.ToString(), NumericConstants.Get(4) != 0));
                 }
 

@@ -62,8 +62,8 @@ namespace App.Segmentation
 
                     if (data != null)
                     {
+                        using (StreamReader rd = new StreamReader(data))
                         {
-                            StreamReader rd = new StreamReader(data);
                             return rd.ReadToEnd().Replace("\r", "");
                         }
                     }
@@ -179,9 +179,8 @@ namespace App.Segmentation
         private static Dictionary<string, double> ParseWeights(Stream stream)
         {
             if (stream != null)
+            using (StreamReader rd = new StreamReader(stream))
             {
-
-                StreamReader rd = new StreamReader(stream);
                 string text = rd.ReadToEnd().Replace("\r", "");
                 IEnumerable<TextPair<string, string>> lines =
                  from line in text.Split('\n') select
@@ -198,7 +197,6 @@ namespace App.Segmentation
                 // Keys must be unique: a repeated fourth field makes ToDictionary throw rather
                 // than overwrite.
                 Dictionary<String, double> result = pairs.ToDictionary(c => c.Key, c => c.Value);
-                rd.Close();
                 return result;
             }
             return null;
@@ -217,7 +215,8 @@ namespace App.Segmentation
             {
                 string f = files[i];
                 // Resources are matched by name substring, and the first matching branch wins for
-                // each resource name.
+                // each resource name; a PPV.sig name, which also contains PV.sig, goes to the nested
+                // branch.
                 if (f.Contains("PN.sig"))
                 {
                     pnWeights = ParseWeights(Assembly.GetExecutingAssembly().GetManifestResourceStream(f));
@@ -227,7 +226,7 @@ namespace App.Segmentation
 
                     npWeights = ParseWeights(Assembly.GetExecutingAssembly().GetManifestResourceStream(f));
                 }
-                else if (f.Contains("PV.sig"))
+                else if (f.Contains("PV.sig") && !f.Contains("PPV.sig"))
                 {
                     pvWeights = ParseWeights(Assembly.GetExecutingAssembly().GetManifestResourceStream(f));
                 }
@@ -242,9 +241,8 @@ namespace App.Segmentation
                         = Assembly.GetExecutingAssembly().GetManifestResourceStream(f);
 
                     if (data != null)
+                    using (StreamReader rd = new StreamReader(data))
                     {
-
-                        StreamReader rd = new StreamReader(data);
                         if (f.Contains("PP.sig"))
                         {
                             ppWeights = new Dictionary<String, Dictionary<string, double>>();
@@ -290,8 +288,6 @@ namespace App.Segmentation
                             }
 
                         }
-
-                        rd.Close();
 
                     }
                 }

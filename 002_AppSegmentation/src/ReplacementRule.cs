@@ -117,9 +117,9 @@ namespace App.Segmentation{
 
 						ReplacementRule _rule = new ReplacementRule(giveList[0].Trim(), giveList[1].Trim());
 
-						// Each "(" group ends in digits that are read as the relative offsets for
-						// one condition.
-						var matches = Regex.Matches(str.Trim(), @"(| )\((|\S+\s)+(?<position>\d+)" , RegexOptions.ExplicitCapture);
+						// Each "(" group is one condition: its type, its value, then the relative
+						// offsets, e.g. "(tag TO -1 2".
+						var matches = Regex.Matches(str.Trim(), @"(| )\((?<type>\S+)\s(?<value>\S+)\s(?<position>-?\d+(\s-?\d+)*)" , RegexOptions.ExplicitCapture);
 
 						foreach (Match match in matches) {
 

@@ -51,9 +51,9 @@ namespace App.Segmentation
 
         public override string ToString()
         {
-            return Type.ToString().ToLower() + ";"
+            return "<condition><type>" + Type.ToString().ToLower() + "</type><value>"
                 + Value + "</value>" + "<position>"
-                + Position.Aggregate("", (c, p) => c + ";" + p)
+                + string.Join(";", Position)
                 + "</position>" + "</condition>";
         }
     }

@@ -378,6 +378,10 @@ namespace App.Segmentation
             }
             var pairs = new List<KeyValuePair<Token, string>>();
             var sentences = PathBuilder.GroupByTag(tokens);
+            if (sentences.Count == 0)
+            {
+                return new List<Token>();
+            }
             foreach (var sentence in sentences)
             {
                 var current = sentence;
@@ -387,8 +391,7 @@ namespace App.Segmentation
                 // A token counts as sentence-final when its Position equals the sentence length.
                 pairs.AddRange(current.Select(token => new KeyValuePair<Token, string>(token, ResolveTag(token, options, token.SecondaryRank == current.Count))));
             }
-            // Indexes the last sentence directly, so an empty token list or an empty last sentence
-            // fails here. The closing boundary is placed after the last word.
+            // The closing boundary is placed after the last word of the last sentence.
             var last = sentences[sentences.Count - Constants.GetInt32(896)][sentences[sentences.Count - Constants.GetInt32(900)].Count - Constants.GetInt32(904)];
             pairs.Add(new KeyValuePair<Token, string>(new Token(Messages.Get(240), (TokenTag)null, last.PrimaryRank, last.SecondaryRank + Constants.GetInt32(908), Constants.GetInt32(912)), Messages.Get(240)));
             foreach (var rule in LexiconData.GetTokens(options))

@@ -87,12 +87,12 @@ namespace App.Lemmatizing
 
         private void OpenButton_Click(object d, EventArgs e)
         {
-            OpenFileDialog dialog = new OpenFileDialog
+            using (OpenFileDialog dialog = new OpenFileDialog
             {
                 Filter = AppResources.Text_File_Format,
                 Multiselect = false,
                 CheckFileExists = true
-            };
+            })
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 textBoxInput.Text = System.IO.File.ReadAllText(dialog.FileName);
@@ -146,9 +146,9 @@ namespace App.Lemmatizing
         }
         private void ExitButton_Click(object d, EventArgs e)
         {
-            // The Exit button shows a description of the input text and does not close the form;
-            // Escape is what closes it.
+            // The Exit button shows a description of the input text, then closes the form.
             DialogResult result = MessageBox.Show(Tokenizer.Describe(textBoxInput.Text, false), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            Close();
         }
         private void InputTextBox_Enter(object d, EventArgs e)
         {
@@ -158,7 +158,10 @@ namespace App.Lemmatizing
 
         private void AboutButton_Click(object d, EventArgs e)
         {
-            DialogResult result = new ImageViewerForm().ShowDialog();
+            using (ImageViewerForm about = new ImageViewerForm())
+            {
+                DialogResult result = about.ShowDialog();
+            }
         }
         public MainForm2()
         {

@@ -246,7 +246,10 @@ namespace App.Lemmatizing
 
         void linkLabel_messageBox_Click(object sender, EventArgs e)
         {
-            new TextViewerForm().ShowDialog();
+            using (TextViewerForm viewer = new TextViewerForm())
+            {
+                viewer.ShowDialog();
+            }
         }
 
         void ApplyNERTags_button_Click(object sender, EventArgs e)

@@ -23,11 +23,12 @@ namespace App.Lemmatizing
             // The buffer size, file mode, read offset and count all come from EmbeddedData, so a
             // short file leaves the unread tail of the buffer as zeros rather than failing.
             byte[] buffer = new byte[EmbeddedData.ReadInt32(3404)];
-            FileStream stream = new FileStream(path, (FileMode)EmbeddedData.ReadInt32(3408));
-            // The number of bytes actually read is ignored; comparisons below run against whatever
-            // the buffer holds.
-            stream.Read(buffer, EmbeddedData.ReadInt32(3412), EmbeddedData.ReadInt32(3416));
-            stream.Close();
+            using (FileStream stream = new FileStream(path, (FileMode)EmbeddedData.ReadInt32(3408)))
+            {
+                // The number of bytes actually read is ignored; comparisons below run against
+                // whatever the buffer holds.
+                stream.Read(buffer, EmbeddedData.ReadInt32(3412), EmbeddedData.ReadInt32(3416));
+            }
             // Checks run in this order, so an earlier match wins over a later pattern that shares
             // leading bytes.
             if (buffer[EmbeddedData.ReadInt32(3420)] == EmbeddedData.ReadInt32(3424) && buffer[EmbeddedData.ReadInt32(3428)] == EmbeddedData.ReadInt32(3432) && buffer[EmbeddedData.ReadInt32(3436)] == EmbeddedData.ReadInt32(3440))
