@@ -17,32 +17,32 @@ namespace Conjugation
             set { _VerbsInSentence = value; }
         }
 
-        public VerbPhraseAnalyzer(List<WordAnalysis> d)
+        public VerbPhraseAnalyzer(List<WordAnalysis> sentenceTokens)
         {
-            SentenceTokens = d;
+            SentenceTokens = sentenceTokens;
             VerbsInSentence = new List<VerbInfo>();
             // Walks the tokens from last to first, so a verb is already in VerbsInSentence when
             // its earlier dependents are reached. A dependent placed after its verb is never
             // linked.
-            for (int iSentenceTokenCounter = d.Count - 1; iSentenceTokenCounter >= 0; iSentenceTokenCounter -= 1)
+            for (int iSentenceTokenCounter = sentenceTokens.Count - 1; iSentenceTokenCounter >= 0; iSentenceTokenCounter -= 1)
             {
-                if (d[iSentenceTokenCounter].CPOSTag == "VERB")
+                if (sentenceTokens[iSentenceTokenCounter].CPOSTag == "VERB")
                 {
                     // xcomp verbs get no entry of their own. The branch below links them as the
                     // non-verbal part of the verb they hang on.
-                    if (d[iSentenceTokenCounter].DependencyRelation != "xcomp")
+                    if (sentenceTokens[iSentenceTokenCounter].DependencyRelation != "xcomp")
                     {
                         VerbInfo vCurrentVerb = new VerbInfo(iSentenceTokenCounter);
                         VerbsInSentence.Add(vCurrentVerb);
 
                     }
                 }
-                if (d[iSentenceTokenCounter].DependencyRelation == "dobj")
+                if (sentenceTokens[iSentenceTokenCounter].DependencyRelation == "dobj")
                 {
                     foreach (VerbInfo vVerbInstance in VerbsInSentence)
                     {
                         if (vVerbInstance.LightVerbIndex ==
-                            d[iSentenceTokenCounter].HeadNumber)
+                            sentenceTokens[iSentenceTokenCounter].HeadNumber)
                         {
                             // A later match overwrites this, so the match nearest the sentence
                             // start wins.
@@ -53,12 +53,12 @@ namespace Conjugation
                     }
 
                 }
-                else if (d[iSentenceTokenCounter].DependencyRelation == "xcomp")
+                else if (sentenceTokens[iSentenceTokenCounter].DependencyRelation == "xcomp")
                 {
                     foreach (VerbInfo vVerbInstance in VerbsInSentence)
                     {
                         if (vVerbInstance.LightVerbIndex ==
-                            d[iSentenceTokenCounter].HeadNumber)
+                            sentenceTokens[iSentenceTokenCounter].HeadNumber)
                         {
                             vVerbInstance.NonVerbalElementIndex = iSentenceTokenCounter;
                         }
