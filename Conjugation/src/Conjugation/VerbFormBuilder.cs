@@ -76,17 +76,17 @@ namespace Conjugation
         /// </summary>
         public static string FormatWordForm(WordAnalysis word, bool keepMarkers)
         {
-            // Non-verbs (TenseMoodAspect 0) leave here. They get the marker prefix only for one
+            // Non-verbs (TenseMoodAspect ssNone) leave here. They get the marker prefix only for one
             // attachment type. That early return skips the keepMarkers stripping at the end, so
             // this prefix stays even when keepMarkers is false.
-            if (word.MorphoSyntacticFeats.TenseMoodAspect == 0)
+            if (word.MorphoSyntacticFeats.TenseMoodAspect == VerbInflector.TenseFormationType.ssNone)
             {
                 if ((int)word.ChasbidegiType == ConstantPool.Get(368))
                 {
                     return StringTable.Get(1327) + word.WordForm;
                 }
             }
-            if (word.MorphoSyntacticFeats.TenseMoodAspect == 0)
+            if (word.MorphoSyntacticFeats.TenseMoodAspect == VerbInflector.TenseFormationType.ssNone)
             {
                 return word.WordForm;
             }
