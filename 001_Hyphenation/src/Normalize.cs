@@ -29,14 +29,12 @@ static Dictionary<string, string> EndingReplacements;
 static TextNormalizer()
 {
 SeparatorToken=StringConstants.Get(1684);
-char[] u=new char[NumericConstants.Get(3148)];
-NumericConstants.Fill(u,3152);
-FilledCharacters=u;
+FilledCharacters=new char[NumericConstants.Get(3148)];
+NumericConstants.Fill(FilledCharacters,3152);
 SkippedTokens=new HashSet<string>(new string[]{StringConstants.Get(2267),StringConstants.Get(916),StringConstants.Get(2274),StringConstants.Get(2279)}
 );
-char[] ah=new char[NumericConstants.Get(3203)];
-NumericConstants.Fill(ah,3207);
-TrimCharacters=ah;
+TrimCharacters=new char[NumericConstants.Get(3203)];
+NumericConstants.Fill(TrimCharacters,3207);
 Abbreviations=new HashSet<string>(new string[]{StringConstants.Get(1125),StringConstants.Get(1120),StringConstants.Get(2286),StringConstants.Get(2291),StringConstants.Get(2298),StringConstants.Get(1096),StringConstants.Get(967)}
 );
 PunctuationTokens=new string[]{StringConstants.Get(1684),StringConstants.Get(1681),StringConstants.Get(2260)}
@@ -44,7 +42,7 @@ PunctuationTokens=new string[]{StringConstants.Get(1684),StringConstants.Get(168
 WordChars=new HashSet<char>(StringConstants.Get(2305).ToCharArray());
 SpecialChars=new HashSet<char>(StringConstants.Get(2428).ToCharArray());
 DelimiterChars=new HashSet<char>(StringConstants.Get(2489).ToCharArray());
-var j=new Dictionary<string,string>{{StringConstants.Get(2614),StringConstants.Get(905)}
+CharacterReplacements=new Dictionary<string,string>{{StringConstants.Get(2614),StringConstants.Get(905)}
 ,{StringConstants.Get(2627),StringConstants.Get(1101)}
 ,{StringConstants.Get(2640),StringConstants.Get(2653)}
 ,{StringConstants.Get(2656),StringConstants.Get(2669)}
@@ -131,30 +129,27 @@ var j=new Dictionary<string,string>{{StringConstants.Get(2614),StringConstants.G
 ,{StringConstants.Get(3640),StringConstants.Get(2260)}
 ,{StringConstants.Get(3647),StringConstants.Get(2260)}
 };
-CharacterReplacements=j;
-var k=new HashSet<char>();
-k.Add((char)NumericConstants.Get(3280));
-k.Add((char)NumericConstants.Get(3284));
-k.Add((char)NumericConstants.Get(3288));
-k.Add((char)NumericConstants.Get(3292));
-k.Add((char)NumericConstants.Get(3296));
-k.Add((char)NumericConstants.Get(3300));
-k.Add((char)NumericConstants.Get(3304));
-k.Add((char)NumericConstants.Get(3308));
-k.Add((char)NumericConstants.Get(3312));
-k.Add((char)NumericConstants.Get(3316));
-k.Add((char)NumericConstants.Get(3320));
-RemovedChars=k;
+RemovedChars=new HashSet<char>();
+RemovedChars.Add((char)NumericConstants.Get(3280));
+RemovedChars.Add((char)NumericConstants.Get(3284));
+RemovedChars.Add((char)NumericConstants.Get(3288));
+RemovedChars.Add((char)NumericConstants.Get(3292));
+RemovedChars.Add((char)NumericConstants.Get(3296));
+RemovedChars.Add((char)NumericConstants.Get(3300));
+RemovedChars.Add((char)NumericConstants.Get(3304));
+RemovedChars.Add((char)NumericConstants.Get(3308));
+RemovedChars.Add((char)NumericConstants.Get(3312));
+RemovedChars.Add((char)NumericConstants.Get(3316));
+RemovedChars.Add((char)NumericConstants.Get(3320));
 // Suffixes are trimmed at both ends before the set is built, so duplicates that differ only in
 // edge characters become one entry.
 Suffixes=new HashSet<string>((TrimSpecialChars(new string[]{StringConstants.Get(946),StringConstants.Get(958),StringConstants.Get(3654),StringConstants.Get(3663),StringConstants.Get(929),StringConstants.Get(934),StringConstants.Get(3676),StringConstants.Get(3685),StringConstants.Get(3694),StringConstants.Get(3701),StringConstants.Get(3710),StringConstants.Get(3717),StringConstants.Get(3726),StringConstants.Get(3733),StringConstants.Get(3746),StringConstants.Get(3759),StringConstants.Get(3772),StringConstants.Get(3783),StringConstants.Get(3796),StringConstants.Get(908),StringConstants.Get(941),StringConstants.Get(3807),StringConstants.Get(3814),StringConstants.Get(3821),StringConstants.Get(916),StringConstants.Get(921),StringConstants.Get(926),StringConstants.Get(3828),StringConstants.Get(3833),StringConstants.Get(2279)}
 )));
-var l=new Dictionary<string,string>{{StringConstants.Get(3838),StringConstants.Get(1773)}
+OptionalReplacements=new Dictionary<string,string>{{StringConstants.Get(3838),StringConstants.Get(1773)}
 ,{StringConstants.Get(3841),StringConstants.Get(3844)}
 ,{StringConstants.Get(3847),StringConstants.Get(3850)}
 };
-OptionalReplacements=l;
-var m=new Dictionary<string,string>{{StringConstants.Get(913),StringConstants.Get(3853)}
+EndingReplacements=new Dictionary<string,string>{{StringConstants.Get(913),StringConstants.Get(3853)}
 ,{StringConstants.Get(801),StringConstants.Get(1074)}
 ,{StringConstants.Get(825),StringConstants.Get(3858)}
 ,{StringConstants.Get(809),StringConstants.Get(3858)}
@@ -163,7 +158,6 @@ var m=new Dictionary<string,string>{{StringConstants.Get(913),StringConstants.Ge
 ,{StringConstants.Get(889),StringConstants.Get(3870)}
 ,{StringConstants.Get(873),StringConstants.Get(3870)}
 };
-EndingReplacements=m;
 // Both word lists are read when the type is first used; a failure here makes the static
 // constructor throw TypeInitializationException, and every later use of the class fails.
 LexiconEntries=TextResources.ReadResourceLines(StringConstants.Get(3881)).ToArray();
@@ -172,155 +166,155 @@ Lexicon=new HashSet<string>(TextResources.ReadResourceLines(StringConstants.Get(
 // must use text normalized the same way. This needs CharacterReplacements, Suffixes and the other
 // tables to be set first, which is why it comes late in the constructor.
 NormalizedTerms=new HashSet<string>(new string[]{StringConstants.Get(3933),StringConstants.Get(3938),StringConstants.Get(3943),StringConstants.Get(3948),StringConstants.Get(3957),StringConstants.Get(3964),StringConstants.Get(3969),StringConstants.Get(3976),StringConstants.Get(3983),StringConstants.Get(3988),StringConstants.Get(3993),StringConstants.Get(4004),StringConstants.Get(4017),StringConstants.Get(4028),StringConstants.Get(4041),StringConstants.Get(4054),StringConstants.Get(4067),StringConstants.Get(4076),StringConstants.Get(4085),StringConstants.Get(4096),StringConstants.Get(4105),StringConstants.Get(4110),StringConstants.Get(4117),StringConstants.Get(4128),StringConstants.Get(4135),StringConstants.Get(4146),StringConstants.Get(4157),StringConstants.Get(4164),StringConstants.Get(4169),StringConstants.Get(4178),StringConstants.Get(4189),StringConstants.Get(4198),StringConstants.Get(4211),StringConstants.Get(4222),StringConstants.Get(4231),StringConstants.Get(4242),StringConstants.Get(4253),StringConstants.Get(4262),StringConstants.Get(4271),StringConstants.Get(4284)}
-.Select(o=>NormalizeText(o,NumericConstants.Get(3144)!=0)));
+.Select(term=>NormalizeText(term,NumericConstants.Get(3144)!=0)));
 // AllowedChars joins an explicit character list with several inclusive ranges. Distinct removes
 // overlaps, though the HashSet would also drop them.
-var i=new List<char>(StringConstants.Get(4299).ToCharArray());
-i.AddRange(CharRange((char)NumericConstants.Get(3612),(char)NumericConstants.Get(3616)));
-i.AddRange(CharRange((char)NumericConstants.Get(3620),(char)NumericConstants.Get(3624)));
-i.AddRange(CharRange((char)NumericConstants.Get(3628),(char)NumericConstants.Get(3632)));
-i.AddRange(CharRange((char)NumericConstants.Get(3636),(char)NumericConstants.Get(3640)));
-i.AddRange(CharRange((char)NumericConstants.Get(3644),(char)NumericConstants.Get(3648)));
-i.AddRange(CharRange((char)NumericConstants.Get(3652),(char)NumericConstants.Get(3656)));
-i.AddRange(CharRange((char)NumericConstants.Get(3660),(char)NumericConstants.Get(3664)));
-i.AddRange(CharRange((char)NumericConstants.Get(3668),(char)NumericConstants.Get(3672)));
-i.Add((char)NumericConstants.Get(3676));
-AllowedChars=new HashSet<char>(i.Distinct());
+var allowed=new List<char>(StringConstants.Get(4299).ToCharArray());
+allowed.AddRange(CharRange((char)NumericConstants.Get(3612),(char)NumericConstants.Get(3616)));
+allowed.AddRange(CharRange((char)NumericConstants.Get(3620),(char)NumericConstants.Get(3624)));
+allowed.AddRange(CharRange((char)NumericConstants.Get(3628),(char)NumericConstants.Get(3632)));
+allowed.AddRange(CharRange((char)NumericConstants.Get(3636),(char)NumericConstants.Get(3640)));
+allowed.AddRange(CharRange((char)NumericConstants.Get(3644),(char)NumericConstants.Get(3648)));
+allowed.AddRange(CharRange((char)NumericConstants.Get(3652),(char)NumericConstants.Get(3656)));
+allowed.AddRange(CharRange((char)NumericConstants.Get(3660),(char)NumericConstants.Get(3664)));
+allowed.AddRange(CharRange((char)NumericConstants.Get(3668),(char)NumericConstants.Get(3672)));
+allowed.Add((char)NumericConstants.Get(3676));
+AllowedChars=new HashSet<char>(allowed.Distinct());
 }
 /// <summary>
 /// Returns true only when every character of a non-empty token is in WordChars; a null or empty
 /// token gets a configured fallback result instead of throwing.
 /// </summary>
-public static bool IsWord(string i)
-{return!string.IsNullOrEmpty(i)?i.All(j=>WordChars.Contains(j)):NumericConstants.Get(2416)!=0;
+public static bool IsWord(string token)
+{return!string.IsNullOrEmpty(token)?token.All(c=>WordChars.Contains(c)):NumericConstants.Get(2416)!=0;
 }
 /// <summary>
 /// A token counts as delimited only if it holds no SpecialChars and at least one DelimiterChars
 /// character; a SpecialChars character decides the result before delimiters are checked.
 /// </summary>
-public static bool IsDelimitedToken(string i)
-{return!string.IsNullOrEmpty(i)?(!i.Any(j=>SpecialChars.Contains(j))?i.Any(j=>DelimiterChars.Contains(j)):NumericConstants.Get(2420)!=0):NumericConstants.Get(2424)!=0;
+public static bool IsDelimitedToken(string token)
+{return!string.IsNullOrEmpty(token)?(!token.Any(c=>SpecialChars.Contains(c))?token.Any(c=>DelimiterChars.Contains(c)):NumericConstants.Get(2420)!=0):NumericConstants.Get(2424)!=0;
 }
-public static bool IsLetterOnly(string i)
-{return!string.IsNullOrEmpty(i)?i.All(j=>SpecialChars.Contains(j)):NumericConstants.Get(2428)!=0;
+public static bool IsLetterOnly(string token)
+{return!string.IsNullOrEmpty(token)?token.All(c=>SpecialChars.Contains(c)):NumericConstants.Get(2428)!=0;
 }
 /// <summary>
 /// The token must contain at least one delimiter; after that, each character is tested in turn, and
 /// a delimiter or the first configured character gives a fixed result while any other character
 /// must equal the second configured character.
 /// </summary>
-public static bool IsDelimitedWord(string i)
-{return!string.IsNullOrEmpty(i)&&i.Any(j=>DelimiterChars.Contains(j))?i.All(j=>DelimiterChars.Contains(j)||j.Equals((char)NumericConstants.Get(3132))?NumericConstants.Get(3140)!=0:j.Equals((char)NumericConstants.Get(3136))):NumericConstants.Get(2432)!=0;
+public static bool IsDelimitedWord(string token)
+{return!string.IsNullOrEmpty(token)&&token.Any(c=>DelimiterChars.Contains(c))?token.All(c=>DelimiterChars.Contains(c)||c.Equals((char)NumericConstants.Get(3132))?NumericConstants.Get(3140)!=0:c.Equals((char)NumericConstants.Get(3136))):NumericConstants.Get(2432)!=0;
 }
 /// <summary>
 /// Trims only the token's two ends; characters of the same set inside the token stay. The
 /// single-string overload returns a new string and leaves the input as it was.
 /// </summary>
-public static string TrimSpecialChars(string i)
-{char[] j=new char[NumericConstants.Get(2436)];
-j[NumericConstants.Get(2440)]=(char)NumericConstants.Get(2444);
-j[NumericConstants.Get(2448)]=(char)NumericConstants.Get(2452);
-j[NumericConstants.Get(2456)]=(char)NumericConstants.Get(2460);
-j[NumericConstants.Get(2464)]=(char)NumericConstants.Get(2468);
-j[NumericConstants.Get(2472)]=(char)NumericConstants.Get(2476);
-return i.Trim(j);
+public static string TrimSpecialChars(string token)
+{char[] trimChars=new char[NumericConstants.Get(2436)];
+trimChars[NumericConstants.Get(2440)]=(char)NumericConstants.Get(2444);
+trimChars[NumericConstants.Get(2448)]=(char)NumericConstants.Get(2452);
+trimChars[NumericConstants.Get(2456)]=(char)NumericConstants.Get(2460);
+trimChars[NumericConstants.Get(2464)]=(char)NumericConstants.Get(2468);
+trimChars[NumericConstants.Get(2472)]=(char)NumericConstants.Get(2476);
+return token.Trim(trimChars);
 }
 /// <summary>
 /// Trims the array in place and returns the same array, so the caller's array is changed. The
 /// static constructor relies on this to clean the suffix list before building the set.
 /// </summary>
-public static string[] TrimSpecialChars(params string[] i)
-{for(int j=NumericConstants.Get(2480);j<i.Length; j+=NumericConstants.Get(2528))
-{char[] k=new char[NumericConstants.Get(2484)];
-k[NumericConstants.Get(2488)]=(char)NumericConstants.Get(2492);
-k[NumericConstants.Get(2496)]=(char)NumericConstants.Get(2500);
-k[NumericConstants.Get(2504)]=(char)NumericConstants.Get(2508);
-k[NumericConstants.Get(2512)]=(char)NumericConstants.Get(2516);
-k[NumericConstants.Get(2520)]=(char)NumericConstants.Get(2524);
-i[j]=i[j].Trim(k);
+public static string[] TrimSpecialChars(params string[] tokens)
+{for(int index=NumericConstants.Get(2480);index<tokens.Length; index+=NumericConstants.Get(2528))
+{char[] trimChars=new char[NumericConstants.Get(2484)];
+trimChars[NumericConstants.Get(2488)]=(char)NumericConstants.Get(2492);
+trimChars[NumericConstants.Get(2496)]=(char)NumericConstants.Get(2500);
+trimChars[NumericConstants.Get(2504)]=(char)NumericConstants.Get(2508);
+trimChars[NumericConstants.Get(2512)]=(char)NumericConstants.Get(2516);
+trimChars[NumericConstants.Get(2520)]=(char)NumericConstants.Get(2524);
+tokens[index]=tokens[index].Trim(trimChars);
 }
-return i;
+return tokens;
 }
 /// <summary>
 /// Builds an inclusive character range, so equal bounds give one character. Bounds given in reverse
 /// yield null, and ApplyReplacements would then fail on Aggregate; range keys must list the lower
 /// bound first.
 /// </summary>
-static char[] CharRange(char i,char j)
-{int k=Convert.ToInt32(j)-Convert.ToInt32(i);
-if(k<NumericConstants.Get(2532))return null;
-char[] l=new char[k+NumericConstants.Get(2536)];
-int m=NumericConstants.Get(2540);
+static char[] CharRange(char first,char last)
+{int span=Convert.ToInt32(last)-Convert.ToInt32(first);
+if(span<NumericConstants.Get(2532))return null;
+char[] range=new char[span+NumericConstants.Get(2536)];
+int index=NumericConstants.Get(2540);
 // The step is a char, so an upper bound of char.MaxValue would wrap around and never end the loop.
-for(char n=i; n<=j; n=(char)(n+NumericConstants.Get(2548)))
-{l[m]=n;
-m+=NumericConstants.Get(2544);
+for(char c=first; c<=last; c=(char)(c+NumericConstants.Get(2548)))
+{range[index]=c;
+index+=NumericConstants.Get(2544);
 }
-return l;
+return range;
 }
 /// <summary>
 /// A key that splits into more than one part on the separator is read as a character range, and
 /// each character in it is replaced by the value; any other key is replaced as a literal substring.
 /// Entries run in dictionary order, so an earlier value can be rewritten by a later key.
 /// </summary>
-static string ApplyReplacements(string i,Dictionary<string,string> j)
-{foreach(var k in j)
-{char[] q=new char[NumericConstants.Get(2552)];
-q[NumericConstants.Get(2556)]=(char)NumericConstants.Get(2560);
-string[] l=k.Key.Split(q,(StringSplitOptions)NumericConstants.Get(2564));
-if(l.Length>NumericConstants.Get(2568))
-{var m=CharRange(Convert.ToChar(l[NumericConstants.Get(2572)]),Convert.ToChar(l[NumericConstants.Get(2576)]));
-i=m.Aggregate(i,(n,o)=>n.Replace(o.ToString(CultureInfo.InvariantCulture),k.Value));
+static string ApplyReplacements(string text,Dictionary<string,string> replacements)
+{foreach(var replacement in replacements)
+{char[] separators=new char[NumericConstants.Get(2552)];
+separators[NumericConstants.Get(2556)]=(char)NumericConstants.Get(2560);
+string[] bounds=replacement.Key.Split(separators,(StringSplitOptions)NumericConstants.Get(2564));
+if(bounds.Length>NumericConstants.Get(2568))
+{var range=CharRange(Convert.ToChar(bounds[NumericConstants.Get(2572)]),Convert.ToChar(bounds[NumericConstants.Get(2576)]));
+text=range.Aggregate(text,(current,c)=>current.Replace(c.ToString(CultureInfo.InvariantCulture),replacement.Value));
 }
 else
-{i=i.Replace(k.Key,k.Value);
+{text=text.Replace(replacement.Key,replacement.Value);
 }
 }
-return i;
+return text;
 }
-public static string NormalizeText(string i,bool j=false)
-{var k=ApplyReplacements(i.Normalize(),CharacterReplacements);
+public static string NormalizeText(string text,bool useOptionalReplacements=false)
+{var result=ApplyReplacements(text.Normalize(),CharacterReplacements);
 // The optional table runs after the main table, so its keys must already be in the main table's
 // output form.
-if(j)
-{k=ApplyReplacements(k,OptionalReplacements);
+if(useOptionalReplacements)
+{result=ApplyReplacements(result,OptionalReplacements);
 }
 // Marks are removed after both replacement tables, so a table value that holds a removed character
 // is also dropped.
-k=RemovedChars.Aggregate(k,(l,m)=>l.Replace(m.ToString(CultureInfo.InvariantCulture),""));
-k=k.Replace(StringConstants.Get(1967),StringConstants.Get(1978));
-k=Regex.Replace(k,StringConstants.Get(1989),StringConstants.Get(1681));
-k=Regex.Replace(k,StringConstants.Get(1994),StringConstants.Get(2011));
+result=RemovedChars.Aggregate(result,(current,c)=>current.Replace(c.ToString(CultureInfo.InvariantCulture),""));
+result=result.Replace(StringConstants.Get(1967),StringConstants.Get(1978));
+result=Regex.Replace(result,StringConstants.Get(1989),StringConstants.Get(1681));
+result=Regex.Replace(result,StringConstants.Get(1994),StringConstants.Get(2011));
 // Suffixes are handled in HashSet order, which is not defined; a suffix that overlaps another may
 // be joined differently from one run to the next.
-foreach(var n in Suffixes)
-{string[] o;
+foreach(var suffix in Suffixes)
+{string[] candidates;
 // Suffixes with this first character are looked for after two different preceding strings; all
 // others are looked for after one prefix only.
-if(!n.StartsWith(StringConstants.Get(905)))
-{o=new string[NumericConstants.Get(2580)];
-o[NumericConstants.Get(2584)]=StringConstants.Get(1681)+n;
+if(!suffix.StartsWith(StringConstants.Get(905)))
+{candidates=new string[NumericConstants.Get(2580)];
+candidates[NumericConstants.Get(2584)]=StringConstants.Get(1681)+suffix;
 }
-else{o=new string[NumericConstants.Get(2588)];
-o[NumericConstants.Get(2592)]=StringConstants.Get(2016)+n;
-o[NumericConstants.Get(2596)]=StringConstants.Get(2021)+n;
+else{candidates=new string[NumericConstants.Get(2588)];
+candidates[NumericConstants.Get(2592)]=StringConstants.Get(2016)+suffix;
+candidates[NumericConstants.Get(2596)]=StringConstants.Get(2021)+suffix;
 }
-for(int v=NumericConstants.Get(2600);v<o.Length;v+=NumericConstants.Get(2612))
-{var p=o[v];
-if(k.Contains(p))
-{var q=p.Replace(StringConstants.Get(1681),SeparatorToken);
+for(int index=NumericConstants.Get(2600);index<candidates.Length;index+=NumericConstants.Get(2612))
+{var candidate=candidates[index];
+if(result.Contains(candidate))
+{var joined=candidate.Replace(StringConstants.Get(1681),SeparatorToken);
 // When the match lies at or near the end of the text, every occurrence is replaced. Otherwise a
 // match is joined only when a word character follows it, and only for the first word character
 // that is found, so the suffix is not joined in the middle of a longer word. IndexOf finds only
 // the first occurrence.
-if(k.IndexOf(p,(StringComparison)NumericConstants.Get(2604))+p.Length+NumericConstants.Get(2608)>=k.Count())
-{k=k.Replace(p,q);
+if(result.IndexOf(candidate,(StringComparison)NumericConstants.Get(2604))+candidate.Length+NumericConstants.Get(2608)>=result.Count())
+{result=result.Replace(candidate,joined);
 }
 else
-{foreach(char r in WordChars)
-{var s=r.ToString(CultureInfo.InvariantCulture);
-if(k.Contains(p+s))
-{k=k.Replace(p+s,q+s);
+{foreach(char wordChar in WordChars)
+{var following=wordChar.ToString(CultureInfo.InvariantCulture);
+if(result.Contains(candidate+following))
+{result=result.Replace(candidate+following,joined+following);
 break;
 }
 }
@@ -328,29 +322,29 @@ break;
 }
 }
 }
-char[] x=new char[NumericConstants.Get(2616)];
-x[NumericConstants.Get(2620)]=(char)NumericConstants.Get(2624);
+char[] excluded=new char[NumericConstants.Get(2616)];
+excluded[NumericConstants.Get(2620)]=(char)NumericConstants.Get(2624);
 // Each word character but one, when followed by the given string, gets a fixed string and
 // SeparatorToken after it. This step runs after the suffix join, so separators added there are not
 // handled again.
-k=WordChars.Except(x).Aggregate(k,(t,u)=>t.Replace(u+StringConstants.Get(2260),u+StringConstants.Get(1104)+SeparatorToken));
-k=Regex.Replace(k,StringConstants.Get(2026),StringConstants.Get(1684));
+result=WordChars.Except(excluded).Aggregate(result,(current,c)=>current.Replace(c+StringConstants.Get(2260),c+StringConstants.Get(1104)+SeparatorToken));
+result=Regex.Replace(result,StringConstants.Get(2026),StringConstants.Get(1684));
 // The edges are trimmed last, so that characters left there by the regex and separator steps are
 // removed.
-return TrimSpecialChars(k);
+return TrimSpecialChars(result);
 }
 /// <summary>
-/// Parses the sentence and joins the reduced tokens again; k is passed through to the join, and the
-/// empty string array holds no values.
+/// Parses the sentence and joins the reduced tokens again; attachPunctuation is passed through to
+/// the join, and the empty string array holds no values.
 /// </summary>
-public static string Lemmatize(string i,bool j=false,bool k=true)
-{return TextResources.JoinTokens(new PhraseParser().Parse(i,j),k,(Lemmatizer.LevelOfLemmatizer)NumericConstants.Get(2628),new string[NumericConstants.Get(2632)]);
+public static string Lemmatize(string text,bool withPunctMarks=false,bool attachPunctuation=true)
+{return TextResources.JoinTokens(new PhraseParser().Parse(text,withPunctMarks),attachPunctuation,(Lemmatizer.LevelOfLemmatizer)NumericConstants.Get(2628),new string[NumericConstants.Get(2632)]);
 }
 /// <summary>
 /// Uses the verb-token test as the default filter for the overload that takes a filter.
 /// </summary>
-public static List<string> LemmatizeList(List<string> i,bool j=false)
-{return LemmatizeList(i,j,new WordFilter(PhraseParser.IsVerbToken));
+public static List<string> LemmatizeList(List<string> words,bool withPunctMarks=false)
+{return LemmatizeList(words,withPunctMarks,new WordFilter(PhraseParser.IsVerbToken));
 }
 internal delegate bool WordFilter(string word,bool isInEndOfSentence);
 }

@@ -5,8 +5,8 @@ namespace Hyphenation {
         /// <summary>
         /// Parses the text with the verb parser and resolves each word's lemmas.
         /// </summary>
-        public List<WordEntry> Parse(string i, bool j) {
-            return new WordFormResolver().LemmatizeSentence(i, true, j);
+        public List<WordEntry> Parse(string text, bool withPunctMarks) {
+            return new WordFormResolver().LemmatizeSentence(text, true, withPunctMarks);
         }
 
         /// <summary>

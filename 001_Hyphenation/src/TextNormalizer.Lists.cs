@@ -9,9 +9,9 @@ namespace Hyphenation
         /// Splits the words into groups that end at each word the filter accepts and lemmatizes
         /// each group as one text.
         /// </summary>
-        internal static List<string> LemmatizeList(List<string> i, bool j, WordFilter k)
+        internal static List<string> LemmatizeList(List<string> words, bool withPunctMarks, WordFilter filter)
         {
-            return WordTokenizer.SplitTokenGroups(i, k).Select(l => Lemmatize(string.Join(" ", l), j)).ToList();
+            return WordTokenizer.SplitTokenGroups(words, filter).Select(group => Lemmatize(string.Join(" ", group), withPunctMarks)).ToList();
         }
     }
 }
