@@ -49,27 +49,26 @@ namespace Hyphenation {
         }
 
         /// <summary>
-        /// Reports whether i is a verb form. A word already in the normalizer lexicon returns j
-        /// unchanged, so the caller decides how known non-verb words count.
+        /// Reports whether word is a verb form. A word already in the normalizer lexicon returns
+        /// isInEndOfSentence unchanged, so the caller decides how known non-verb words count.
         /// </summary>
-        public static bool IsInflectedVerb(string i, bool j) {
-            if (TextNormalizer.Lexicon.Contains(i)) {
-                return j;
+        public static bool IsInflectedVerb(string word, bool isInEndOfSentence) {
+            if (TextNormalizer.Lexicon.Contains(word)) {
+                return isInEndOfSentence;
             }
 
-            if (VerbLexicon.FindEntry(i) != null) return true;
+            if (VerbLexicon.FindEntry(word) != null) return true;
 
             // A contraction is tried first as "xxx not" (drop the final "t", add "not"), then with
             // "n't" removed. Only a Simple-tense match counts, so other contracted forms are
             // rejected.
-            if (i.EndsWith("n't")) {
-                PartOfSpeech res = VerbLexicon.FindEntry(i.Remove(i.Length - 1, 1) + "not");
+            if (word.EndsWith("n't")) {
+                PartOfSpeech res = VerbLexicon.FindEntry(word.Remove(word.Length - 1, 1) + "not");
                 if (res == null) {
-                    res = VerbLexicon.FindEntry(i.Remove(i.Length - 2, 2));
+                    res = VerbLexicon.FindEntry(word.Remove(word.Length - 2, 2));
                 }
 
-                PartOfSpeech v = res;
-                if (v != null && v.TenseRule == TenseFormationType.Simple) {
+                if (res != null && res.TenseRule == TenseFormationType.Simple) {
                     return true;
                 }
             }
@@ -80,26 +79,26 @@ namespace Hyphenation {
         /// Falls back to the name normalizer when the lexicon lookup fails; only its out flag is
         /// used and the normalized string is discarded.
         /// </summary>
-        public static bool IsVerbToken(string i, bool j) {
-            if (IsInflectedVerb(i, j)) return true;
+        public static bool IsVerbToken(string word, bool isInEndOfSentence) {
+            if (IsInflectedVerb(word, isInEndOfSentence)) return true;
 
-            bool startsWithBe;
-            string res = NameNormalizer.NormalizeFullName(i, out startsWithBe);
-            return startsWithBe;
+            bool found;
+            NameNormalizer.NormalizeFullName(word, out found);
+            return found;
         }
 
         /// <summary>
         /// Same contraction handling as IsInflectedVerb, but a copy of the matched entry is
         /// rewritten to third-person Present, so the lexicon's own entry keeps its values.
         /// </summary>
-        public static PartOfSpeech LookupVerbInfo(string i) {
-            PartOfSpeech res = VerbLexicon.FindEntry(i);
+        public static PartOfSpeech LookupVerbInfo(string word) {
+            PartOfSpeech res = VerbLexicon.FindEntry(word);
             if (res != null) return res;
 
-            if (i.EndsWith("n't")) {
-                PartOfSpeech v = VerbLexicon.FindEntry(i.Remove(i.Length - 1, 1) + "not");
+            if (word.EndsWith("n't")) {
+                PartOfSpeech v = VerbLexicon.FindEntry(word.Remove(word.Length - 1, 1) + "not");
                 if (v == null) {
-                    v = VerbLexicon.FindEntry(i.Remove(i.Length - 2, 2));
+                    v = VerbLexicon.FindEntry(word.Remove(word.Length - 2, 2));
                 }
                 if (v != null && v.TenseRule == TenseFormationType.Simple) {
                     res = new PartOfSpeech(v.Verb, v.Features.Clone());
@@ -116,91 +115,88 @@ namespace Hyphenation {
         /// "continuous…". The test uses the enum member name, so renaming a TenseFormationType
         /// member changes the result.
         /// </summary>
-        public static bool IsTenseCompatible(VerbClass i, TenseFormationType j) {
-            if ((i != VerbClass.COMPLETIVE &&
-                (i != VerbClass.PARTICIPIAL || !j.ToString().ToLower().StartsWith("past")) &&
-                (i != VerbClass.INFINITIVAL || !j.ToString().ToLower().StartsWith("perfect")) &&
-                (i != VerbClass.GERUNDIAL || !j.ToString().ToLower().StartsWith("continuous"))) &&
-                (i != VerbClass.INFINITIVAL || !j.ToString().ToLower().StartsWith("infinitive"))) return false;
+        public static bool IsTenseCompatible(VerbClass verbClass, TenseFormationType tense) {
+            if ((verbClass != VerbClass.COMPLETIVE &&
+                (verbClass != VerbClass.PARTICIPIAL || !tense.ToString().ToLower().StartsWith("past")) &&
+                (verbClass != VerbClass.INFINITIVAL || !tense.ToString().ToLower().StartsWith("perfect")) &&
+                (verbClass != VerbClass.GERUNDIAL || !tense.ToString().ToLower().StartsWith("continuous"))) &&
+                (verbClass != VerbClass.INFINITIVAL || !tense.ToString().ToLower().StartsWith("infinitive"))) return false;
             return true;
         }
 
-        public List<WordEntry> GetVerbData(string i, bool j = false) {
-            // The flag j only controls token splitting. The group overload is always called with
+        public List<WordEntry> GetVerbData(string text, bool withPunctMarks = false) {
+            // withPunctMarks only controls token splitting. The group overload is always called with
             // false, so name normalization is never applied on this path.
-            var cwps = WordTokenizer.SplitTokenGroups(TextNormalizer.NormalizeText(i, false), j);
-            return GetVerbData(cwps, false);
+            var groups = WordTokenizer.SplitTokenGroups(TextNormalizer.NormalizeText(text, false), withPunctMarks);
+            return GetVerbData(groups, false);
         }
 
         /// <summary>
         /// Each inner list is one word group; null and empty groups are skipped. The entries of all
         /// groups are concatenated in input order.
         /// </summary>
-        public List<WordEntry> GetVerbData(List<List<string>> i, bool j = false) {
-            var verbCwps = new List<WordEntry>();
-            if (i == null || i.Count == 0) {
-                return verbCwps;
+        public List<WordEntry> GetVerbData(List<List<string>> groups, bool normalizeNames = false) {
+            var entries = new List<WordEntry>();
+            if (groups == null || groups.Count == 0) {
+                return entries;
             }
-            for (int m = 0; m < i.Count; m++) {
+            for (int m = 0; m < groups.Count; m++) {
                 bool isAccented;
-                var p = i[m];
-                if (p == null || p.Count == 0) continue;
-                List<ParsedWord> n = VerbLexicon.ExtractVerbForms(j ? p.Select((s) => WordLists.IsIgnorableWord(s)
+                var group = groups[m];
+                if (group == null || group.Count == 0) continue;
+                List<ParsedWord> parsed = VerbLexicon.ExtractVerbForms(normalizeNames ? group.Select((s) => WordLists.IsIgnorableWord(s)
                                                                    ? s
                                                                    : NameNormalizer.NormalizeFullName(s, out isAccented)).ToArray()
-                                                     : p.ToArray());
-                int o = n.Count;
+                                                     : group.ToArray());
+                int count = parsed.Count;
                 var results = new List<WordEntry>();
                 // Words are walked from last to first so that each head verb is already in results
                 // when its auxiliaries, particles or time words arrive and get prefixed to it.
                 // results is reversed afterwards to restore reading order.
-                for (int q = o - 1; q >= 0; q--) {
-                    ParsedWord wordPosTag = n[q];
-                    string word = wordPosTag.WordForm;
+                for (int q = count - 1; q >= 0; q--) {
+                    ParsedWord parsedWord = parsed[q];
+                    string word = parsedWord.WordForm;
                     // Group rank is 1-based (m + 1). The parser position is turned into a 0-based
                     // secondary rank, which is compared against HeadNumber below.
-                    var vertOut = new WordEntry(word, null, m + 1, wordPosTag.Position - 1, 0) {
-                        Syllables = wordPosTag.GetSyllables()
+                    var entry = new WordEntry(word, null, m + 1, parsedWord.Position - 1, 0) {
+                        Syllables = parsedWord.GetSyllables()
                     };
-                    // erroneousVerb and vertOut are the same object, so any change through either
-                    // name affects the one entry.
-                    WordEntry erroneousVerb = vertOut;
                     if (TextNormalizer.IsWord(word)) {
-                        erroneousVerb.Notes = "Misspelling";
-                        results.Add(erroneousVerb);
+                        entry.Notes = "Misspelling";
+                        results.Add(entry);
                         continue;
                     }
-                    if (wordPosTag.IsVerb()) {
+                    if (parsedWord.IsVerb()) {
                         // A verb preceded by a known word is tagged VBN and " is" is appended to
                         // its syllables. The first word of a group is exempt from this check.
                         if (q > 0) {
-                            if (WordLists.IsKnownWord(n[q - 1].WordForm)) {
-                                erroneousVerb.Syllables = word + " " + "is";
-                                erroneousVerb.Notes = "VBN";
-                                results.Add(erroneousVerb);
+                            if (WordLists.IsKnownWord(parsed[q - 1].WordForm)) {
+                                entry.Syllables = word + " " + "is";
+                                entry.Notes = "VBN";
+                                results.Add(entry);
                                 continue;
                             }
                         }
                         // For the last word of a group of two or more, the lexicon test is
                         // skipped.
-                        if (q < o - 1 || o <= 1) {
+                        if (q < count - 1 || count <= 1) {
                             if (TextNormalizer.Lexicon.Contains(word)) {
-                                erroneousVerb.Syllables = word + " " + "is";
-                                erroneousVerb.Notes = "VBN";
-                                results.Add(erroneousVerb);
+                                entry.Syllables = word + " " + "is";
+                                entry.Notes = "VBN";
+                                results.Add(entry);
                                 continue;
                             }
                         }
 
-                        erroneousVerb.Notes = "Verb";
-                        erroneousVerb.Category = wordPosTag.VerbInfo;
+                        entry.Notes = "Verb";
+                        entry.Category = parsedWord.VerbInfo;
                         // An xcomp verb (for example "to"-style infinitive heads) is merged into
                         // its head. Present becomes Simple and Perfect becomes PerfectInfinitive.
                         // If the head has another tense, the word is kept as its own entry. If no
                         // verb head matches, the word is dropped.
-                        if (wordPosTag.DependencyRelation.Equals("xcomp")) {
+                        if (parsedWord.DependencyRelation.Equals("xcomp")) {
                             for (int r = 0; r < results.Count; r++) {
-                                if (wordPosTag.HeadNumber == results[r].SecondaryRank) {
+                                if (parsedWord.HeadNumber == results[r].SecondaryRank) {
                                     if (results[r].HasCategory) {
                                         if (results[r].Category.TenseRule == TenseFormationType.Present) {
                                             results[r].Category.TenseRule = TenseFormationType.Simple;
@@ -214,19 +210,19 @@ namespace Hyphenation {
                                             results[r].Syllables = word + " " + results[r].Syllables;
                                             break;
                                         }
-                                        results.Add(erroneousVerb);
+                                        results.Add(entry);
                                         break;
                                     }
                                 }
                             }
                         } else {
-                            results.Add(erroneousVerb);
+                            results.Add(entry);
                         }
-                    } else if (wordPosTag.DependencyRelation.Equals("prepc")) {
+                    } else if (parsedWord.DependencyRelation.Equals("prepc")) {
                         for (int r = 0; r < results.Count; r++) {
-                            if (wordPosTag.HeadNumber == results[r].SecondaryRank) {
+                            if (parsedWord.HeadNumber == results[r].SecondaryRank) {
                                 if (results[r].HasCategory) {
-                                    results[r].Category.preposition = wordPosTag.WordForm;
+                                    results[r].Category.preposition = parsedWord.WordForm;
                                     results[r].Word = word + " " + results[r].Word;
                                     results[r].Syllables = word + " " + results[r].Syllables;
                                     break;
@@ -237,12 +233,12 @@ namespace Hyphenation {
                         // A time modifier joins with the npadvmod word before it into one phrase,
                         // for example "last" + "week". q-- skips that previous word. Both words
                         // are dropped even if no verb head matches, because of the continue.
-                        if (q > 0 && q < o - 1 && wordPosTag.DependencyRelation.Equals("tmod")) {
-                            if (n[q - 1].DependencyRelation.Equals("npadvmod")) {
+                        if (q > 0 && q < count - 1 && parsedWord.DependencyRelation.Equals("tmod")) {
+                            if (parsed[q - 1].DependencyRelation.Equals("npadvmod")) {
                                 for (int r = 0; r < results.Count; r++) {
                                     if (results[r].HasCategory) {
-                                        if (wordPosTag.HeadNumber == results[r].SecondaryRank || n[q - 1].HeadNumber == results[r].SecondaryRank) {
-                                            string comb = n[q - 1].WordForm + " " + word;
+                                        if (parsedWord.HeadNumber == results[r].SecondaryRank || parsed[q - 1].HeadNumber == results[r].SecondaryRank) {
+                                            string comb = parsed[q - 1].WordForm + " " + word;
                                             results[r].Category.preposition = comb;
                                             results[r].Word = comb + " " + results[r].Word;
                                             results[r].Syllables = comb + " " + results[r].Syllables;
@@ -257,63 +253,61 @@ namespace Hyphenation {
                         // A non-verb contraction with a Simple-tense base is recorded as
                         // third-person Present, on a copy of the lexicon's entry as above.
                         if (word.EndsWith("n't")) {
-                            PartOfSpeech vVer = VerbLexicon.FindEntry(word.Remove(word.Length - 1, 1)
+                            PartOfSpeech v = VerbLexicon.FindEntry(word.Remove(word.Length - 1, 1)
                                       + "not");
-                            if (vVer == null) {
-                                vVer = VerbLexicon.FindEntry(word.Remove(word.Length - 2, 2));
+                            if (v == null) {
+                                v = VerbLexicon.FindEntry(word.Remove(word.Length - 2, 2));
                             }
-                            PartOfSpeech v = vVer;
                             if (v != null && v.TenseRule == TenseFormationType.Simple) {
-                                vertOut.Category = new PartOfSpeech(v.Verb, v.Features.Clone());
-                                vertOut.Category.TenseRule = TenseFormationType.Present;
-                                vertOut.Category.Person = PersonType.Third;
+                                entry.Category = new PartOfSpeech(v.Verb, v.Features.Clone());
+                                entry.Category.TenseRule = TenseFormationType.Present;
+                                entry.Category.Person = PersonType.Third;
                             }
-                            results.Add(vertOut);
+                            results.Add(entry);
                         } else {
-                            results.Add(erroneousVerb);
+                            results.Add(entry);
                         }
                     }
                 }
                 results.Reverse();
-                verbCwps.AddRange(results);
+                entries.AddRange(results);
             }
-            return verbCwps;
+            return entries;
         }
 
         /// <summary>
         /// Each input string is parsed as its own single-token group. The group rank is the running
         /// count of entries, not the index of the string.
         /// </summary>
-        public List<WordEntry> ParseWordSequence(IEnumerable<string> i, bool diff_tense = false) {
-            var verbCwps = new List<WordEntry>();
-            if (i == null) {
-                return verbCwps;
+        public List<WordEntry> ParseWordSequence(IEnumerable<string> words, bool normalizeNames = false) {
+            var entries = new List<WordEntry>();
+            if (words == null) {
+                return entries;
             }
-            foreach (var a3 in i) {
-                bool laptop;
-                // diff_tense switches on name normalization for each token; the accent flag is
+            foreach (var token in words) {
+                bool isAccented;
+                // normalizeNames switches on name normalization for each token; the accent flag is
                 // ignored.
-                List<ParsedWord> n = VerbLexicon.ExtractVerbForms(new[] { diff_tense ? NameNormalizer.NormalizeFullName(a3, out laptop) : a3 });
-                int o = n.Count;
+                List<ParsedWord> parsed = VerbLexicon.ExtractVerbForms(new[] { normalizeNames ? NameNormalizer.NormalizeFullName(token, out isAccented) : token });
+                int count = parsed.Count;
                 var results = new List<WordEntry>();
-                for (int q = o - 1; q >= 0; q--) {
-                    ParsedWord wordPosTag = n[q];
-                    string word = wordPosTag.WordForm;
-                    var vertOut = new WordEntry(word, null, verbCwps.Count + 1, wordPosTag.Position - 1, 0) {
-                        Syllables = wordPosTag.GetSyllables()
+                for (int q = count - 1; q >= 0; q--) {
+                    ParsedWord parsedWord = parsed[q];
+                    string word = parsedWord.WordForm;
+                    var entry = new WordEntry(word, null, entries.Count + 1, parsedWord.Position - 1, 0) {
+                        Syllables = parsedWord.GetSyllables()
                     };
-                    WordEntry erroneousVerb = vertOut;
                     if (TextNormalizer.IsWord(word)) {
-                        erroneousVerb.Notes = "Misspelling";
-                        results.Add(erroneousVerb);
+                        entry.Notes = "Misspelling";
+                        results.Add(entry);
                         continue;
                     }
-                    if (wordPosTag.IsVerb()) {
-                        erroneousVerb.Notes = "Verb";
-                        erroneousVerb.Category = wordPosTag.VerbInfo;
-                        if (wordPosTag.DependencyRelation.Equals("xcomp")) {
+                    if (parsedWord.IsVerb()) {
+                        entry.Notes = "Verb";
+                        entry.Category = parsedWord.VerbInfo;
+                        if (parsedWord.DependencyRelation.Equals("xcomp")) {
                             for (int r = 0; r < results.Count; r++) {
-                                if (wordPosTag.HeadNumber == results[r].SecondaryRank) {
+                                if (parsedWord.HeadNumber == results[r].SecondaryRank) {
                                     if (results[r].HasCategory) {
                                         if (results[r].Category.TenseRule == TenseFormationType.Present) {
                                             results[r].Category.TenseRule = TenseFormationType.Simple;
@@ -327,19 +321,19 @@ namespace Hyphenation {
                                             results[r].Syllables = word + " " + results[r].Syllables;
                                             break;
                                         }
-                                        results.Add(erroneousVerb);
+                                        results.Add(entry);
                                         break;
                                     }
                                 }
                             }
                         } else {
-                            results.Add(erroneousVerb);
+                            results.Add(entry);
                         }
-                    } else if (wordPosTag.DependencyRelation.Equals("prepc")) {
+                    } else if (parsedWord.DependencyRelation.Equals("prepc")) {
                         for (int r = 0; r < results.Count; r++) {
-                            if (wordPosTag.HeadNumber == results[r].SecondaryRank) {
+                            if (parsedWord.HeadNumber == results[r].SecondaryRank) {
                                 if (results[r].HasCategory) {
-                                    results[r].Category.preposition = wordPosTag.WordForm;
+                                    results[r].Category.preposition = parsedWord.WordForm;
                                     results[r].Word = word + " " + results[r].Word;
                                     results[r].Syllables = word + " " + results[r].Syllables;
                                     break;
@@ -347,12 +341,12 @@ namespace Hyphenation {
                             }
                         }
                     } else {
-                        if (q > 0 && q < o - 1 && wordPosTag.DependencyRelation.Equals("tmod")) {
-                            if (n[q - 1].DependencyRelation.Equals("npadvmod")) {
+                        if (q > 0 && q < count - 1 && parsedWord.DependencyRelation.Equals("tmod")) {
+                            if (parsed[q - 1].DependencyRelation.Equals("npadvmod")) {
                                 for (int r = 0; r < results.Count; r++) {
                                     if (results[r].HasCategory) {
-                                        if (wordPosTag.HeadNumber == results[r].SecondaryRank || n[q - 1].HeadNumber == results[r].SecondaryRank) {
-                                            string comb = n[q - 1].WordForm + " " + word;
+                                        if (parsedWord.HeadNumber == results[r].SecondaryRank || parsed[q - 1].HeadNumber == results[r].SecondaryRank) {
+                                            string comb = parsed[q - 1].WordForm + " " + word;
                                             results[r].Category.preposition = comb;
                                             results[r].Word = comb + " " + results[r].Word;
                                             results[r].Syllables = comb + " " + results[r].Syllables;
@@ -365,48 +359,47 @@ namespace Hyphenation {
                             }
                         }
                         if (word.EndsWith("n't")) {
-                            PartOfSpeech vVer = VerbLexicon.FindEntry(word.Remove(word.Length - 1, 1)
+                            PartOfSpeech v = VerbLexicon.FindEntry(word.Remove(word.Length - 1, 1)
                                       + "not");
-                            if (vVer == null) {
-                                vVer = VerbLexicon.FindEntry(word.Remove(word.Length - 2, 2));
+                            if (v == null) {
+                                v = VerbLexicon.FindEntry(word.Remove(word.Length - 2, 2));
                             }
-                            PartOfSpeech v = vVer;
                             if (v != null && v.TenseRule == TenseFormationType.Simple) {
-                                vertOut.Category = new PartOfSpeech(v.Verb, v.Features.Clone());
-                                vertOut.Category.TenseRule = TenseFormationType.Present;
-                                vertOut.Category.Person = PersonType.Third;
+                                entry.Category = new PartOfSpeech(v.Verb, v.Features.Clone());
+                                entry.Category.TenseRule = TenseFormationType.Present;
+                                entry.Category.Person = PersonType.Third;
                             }
-                            results.Add(vertOut);
+                            results.Add(entry);
                         } else {
-                            results.Add(erroneousVerb);
+                            results.Add(entry);
                         }
                     }
                 }
                 results.Reverse();
-                verbCwps.AddRange(results);
+                entries.AddRange(results);
             }
-            return verbCwps;
+            return entries;
         }
 
         /// <summary>
-        /// Multi-word entries of k are matched as substrings of i with a space on either side.
-        /// Single words must equal the Word of some entry in j exactly.
+        /// Multi-word phrases are matched as substrings of text with a space on either side.
+        /// Single words must equal the Word of some entry exactly.
         /// </summary>
-        bool CheckVerb(string i, IEnumerable<WordEntry> j, IEnumerable<string> k) {
-            return k.Any(l => l.Contains(" ") ? (i.Contains(l + " ") || i.Contains(" " + l)) : j.Any(m => m.Word.Equals(l)));
+        bool CheckVerb(string text, IEnumerable<WordEntry> entries, IEnumerable<string> phrases) {
+            return phrases.Any(phrase => phrase.Contains(" ") ? (text.Contains(phrase + " ") || text.Contains(" " + phrase)) : entries.Any(entry => entry.Word.Equals(phrase)));
         }
 
         /// <summary>
         /// Joins the entry words with single spaces; null input gives an empty string.
         /// </summary>
-        string WordPopstagsToString(IEnumerable<WordEntry> i) {
-            if (i == null) {
+        string WordPopstagsToString(IEnumerable<WordEntry> entries) {
+            if (entries == null) {
                 return string.Empty;
             }
 
             var res = new System.Text.StringBuilder();
-            foreach (var l in i) {
-                res.Append(l.Word + " ");
+            foreach (var entry in entries) {
+                res.Append(entry.Word + " ");
             }
             return res.ToString().Trim();
         }
@@ -415,15 +408,15 @@ namespace Hyphenation {
         /// Each tag group is combined with its previous and next neighbours (null at either end).
         /// The previous call's result is passed back in, so the groups must be processed in order.
         /// </summary>
-        public List<WordEntry> ParseTokens(string i, bool j = false) {
-            List<List<WordEntry>> k = TextResources.GroupByTag(GetVerbData(i, j));
+        public List<WordEntry> ParseTokens(string text, bool withPunctMarks = false) {
+            List<List<WordEntry>> groups = TextResources.GroupByTag(GetVerbData(text, withPunctMarks));
             List<WordEntry> res = new List<WordEntry>();
-            List<WordEntry> r = null;
-            for (int n = 0; n < k.Count; n++) {
-                List<WordEntry> m = k[n];
-                List<WordEntry> l = n == 0 ? null : k[n - 1];
-                r = CombineVerbData(m, l, n == k.Count - 1 ? null : k[n + 1], r);
-                res.AddRange(r);
+            List<WordEntry> result = null;
+            for (int n = 0; n < groups.Count; n++) {
+                List<WordEntry> current = groups[n];
+                List<WordEntry> previous = n == 0 ? null : groups[n - 1];
+                result = CombineVerbData(current, previous, n == groups.Count - 1 ? null : groups[n + 1], result);
+                res.AddRange(result);
             }
             return res;
         }
