@@ -78,8 +78,8 @@ namespace Hyphenation
                     }
                     else
                     {
-                        var nextIdx = i < words.Count - 1 ? words[i + 1].Word : string.Empty;
-                        var derivativeForm = Lemmatize(currentWord, nextIdx, mode);
+                        var nextWord = i < words.Count - 1 ? words[i + 1].Word : string.Empty;
+                        var derivativeForm = Lemmatize(currentWord, nextWord, mode);
                         if (!derivativeForm.Key.Equals(currentWord))
                         {
                             words[i].Word = derivativeForm.Key;
@@ -472,7 +472,7 @@ namespace Hyphenation
         private static IEnumerable<string> ProduceSubTokensGlue(string token)
         {
             var list = new List<string>();
-            var dictionary = new List<int>();
+            var weights = new List<int>();
             // The sort key is maxLen minus the product of the two part lengths, so splits with
             // more even parts sort first, e.g. for a 10 character token, 5 + 5 scores 100 - 25 =
             // 75 before 2 + 8 at 100 - 16 = 84.
@@ -486,7 +486,7 @@ namespace Hyphenation
                 if (!WordLists.IsIgnorableWord(part1)) continue;
                 if (!WordLists.IsIgnorableWord(part2)) continue;
                 list.Add(part1 + POSTagHelper.OfPOSTag + part2);
-                dictionary.Add(maxLen - (part1.Length * part2.Length));
+                weights.Add(maxLen - (part1.Length * part2.Length));
             }
 
             for (int i = 2; i < token.Length - 2; i++)
@@ -511,7 +511,7 @@ namespace Hyphenation
                         if (!list.Contains(test))
                         {
                             list.Add(AddSigmaToVerbWithSOrXEndings(t1) + POSTagHelper.OfPOSTag + AddSigmaToVerbWithSOrXEndings(t2));
-                            dictionary.Add(maxLen - (t1.Length * t2.Length));
+                            weights.Add(maxLen - (t1.Length * t2.Length));
                         }
                     }
                 }
@@ -523,7 +523,7 @@ namespace Hyphenation
             // Array.Sort orders the candidates by the matching weight array; equal weights are not
             // guaranteed to keep their insertion order.
             var needToSort = list.ToArray();
-            Array.Sort(dictionary.ToArray(), needToSort);
+            Array.Sort(weights.ToArray(), needToSort);
 
             return needToSort;
         }

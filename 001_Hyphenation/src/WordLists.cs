@@ -64,11 +64,11 @@ namespace Hyphenation
                 }
             }
 
-            int g = NumericConstants.Get(156);
+            int nextNumber = NumericConstants.Get(156);
             // Each line gets a running number starting at the seed and advancing by a fixed step.
             // For example, with a seed of 0 and a step of 1, lines "a" and "b" become 0→"a" and
             // 1→"b".
-            WordsByNumber = TextResources.ReadResourceLines(StringConstants.Get(109)).Select(i => { int number = g; g += NumericConstants.Get(4692); return new { item = i, number = number }; }).Select(i => new { number = i.number, item = i.item }).ToDictionary(i => i.number, i => i.item);
+            WordsByNumber = TextResources.ReadResourceLines(StringConstants.Get(109)).Select(line => { int number = nextNumber; nextNumber += NumericConstants.Get(4692); return new { item = line, number = number }; }).ToDictionary(i => i.number, i => i.item);
             // Must run last, after substitutions is filled.
             AddNormalizedSubstitutions();
         }
@@ -81,15 +81,15 @@ namespace Hyphenation
         {
             // Iterates a snapshot because substitutions is changed inside the loop, and changing a
             // Hashtable while enumerating it throws.
-            Hashtable ht = new Hashtable(substitutions);
-            foreach (DictionaryEntry de in ht)
+            Hashtable snapshot = new Hashtable(substitutions);
+            foreach (DictionaryEntry entry in snapshot)
             {
-                string normalized = TextNormalizer.NormalizeText(de.Key.ToString(), NumericConstants.Get(0) != 0);
+                string normalized = TextNormalizer.NormalizeText(entry.Key.ToString(), NumericConstants.Get(0) != 0);
                 // A normalized form that is already a key, as a raw key or from another raw key
                 // that normalizes to the same text, keeps the entry it has.
-                if (!normalized.Equals(de.Key) && !substitutions.ContainsKey(normalized))
+                if (!normalized.Equals(entry.Key) && !substitutions.ContainsKey(normalized))
                 {
-                    substitutions.Add(normalized, TextNormalizer.NormalizeText(de.Value.ToString(), NumericConstants.Get(4) != 0));
+                    substitutions.Add(normalized, TextNormalizer.NormalizeText(entry.Value.ToString(), NumericConstants.Get(4) != 0));
                 }
 
             }
