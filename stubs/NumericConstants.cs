@@ -1,6 +1,6 @@
-// Stand-in for the reader of part 001's hidden table of numbers (an offset table of the product's
-// own that is not shipped). Per DEVELOPERS.md no value is supplied and no decoder is written:
-// every call throws NotSupportedException.
+// Stand-in for the reader of the Hyphenation part's hidden table of numbers (an offset table of
+// the product's own that is not shipped). Per DEVELOPERS.md no value is supplied and no decoder
+// is written: every call throws NotSupportedException.
 using System;
 
 namespace Hyphenation
