@@ -22,7 +22,7 @@ namespace App.Segmentation
                 resourceName = Encoding.UTF8.GetString(nameBytes, 0, nameBytes.Length);
                 // GetManifestResourceStream returns null when no resource has this name.
                 Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-                Constants.Data = cac268c7c4e5b4188affd8074911979cc.cc0feade976cdeffc61feb66e45ec8222(0, stream);
+                Constants.Data = ResourceDecoder.DecodeWithFallback(0, stream);
             }
         }
         /// <summary>

@@ -19,7 +19,7 @@ namespace App.Segmentation
                 byte[] nameBytes = Convert.FromBase64String(resourceName);
                 resourceName = Encoding.UTF8.GetString(nameBytes, 0, nameBytes.Length);
                 Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName);
-                Messages.Data = cac268c7c4e5b4188affd8074911979cc.cc0feade976cdeffc61feb66e45ec8222(0, stream);
+                Messages.Data = ResourceDecoder.DecodeWithFallback(0, stream);
             }
         }
         internal static string Get(int offset)
