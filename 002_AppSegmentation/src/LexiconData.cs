@@ -42,7 +42,7 @@ namespace App.Segmentation
             AlternateSymbols = new HashSet<string>();
         }
 
-        #region jj
+        #region Embedded resources
         /// <summary>
         /// Returns the text of the first resource whose name contains the given substring, with
         /// carriage returns removed. Returns an empty string when no resource matches or its stream
@@ -79,7 +79,7 @@ namespace App.Segmentation
         /// Loads and caches the replacement rules for one mode. Lines that
         /// ReplacementRule.ParseRule turns into null are skipped.
         /// </summary>
-        internal static List<ReplacementRule> GetTokens(ConversionOptions options)
+        internal static List<ReplacementRule> GetRules(ConversionOptions options)
         {
             List<ReplacementRule> rules =
                options == ConversionOptions.Primary ?
@@ -169,7 +169,7 @@ namespace App.Segmentation
 
         }
 
-        #region ®
+        #region Weight tables
         /// <summary>
         /// Reads one weight table. Each line splits on single spaces; the fourth field is the key
         /// and the integer in the third field is the weight, so "a b 12 word" gives word = 12.
@@ -196,8 +196,7 @@ namespace App.Segmentation
                     = from item in valid select new System.Collections.Generic.KeyValuePair<string, double>(item.First.Second[3], item.Second);
                 // Keys must be unique: a repeated fourth field makes ToDictionary throw rather
                 // than overwrite.
-                Dictionary<String, double> result = pairs.ToDictionary(c => c.Key, c => c.Value);
-                return result;
+                return pairs.ToDictionary(c => c.Key, c => c.Value);
             }
             return null;
         }
@@ -209,7 +208,7 @@ namespace App.Segmentation
         /// </summary>
         internal static void LoadAllResources()
         {
-            #region ®
+            #region Weight tables
             string[] files = Assembly.GetExecutingAssembly().GetManifestResourceNames();
             for (int i = 0; i < files.Length; i += 1)
             {

@@ -341,7 +341,7 @@ namespace App.Segmentation
                     : token.Notes;
                 pairs.Add(new KeyValuePair<Token, string>(token, reading));
             }
-            foreach (var rule in LexiconData.GetTokens(options))
+            foreach (var rule in LexiconData.GetRules(options))
             {
                 pairs = ReplacementRule.ApplyRules(pairs, rule);
             }
@@ -394,7 +394,7 @@ namespace App.Segmentation
             // The closing boundary is placed after the last word of the last sentence.
             var last = sentences[sentences.Count - Constants.GetInt32(896)][sentences[sentences.Count - Constants.GetInt32(900)].Count - Constants.GetInt32(904)];
             pairs.Add(new KeyValuePair<Token, string>(new Token(Messages.Get(240), (TokenTag)null, last.PrimaryRank, last.SecondaryRank + Constants.GetInt32(908), Constants.GetInt32(912)), Messages.Get(240)));
-            foreach (var rule in LexiconData.GetTokens(options))
+            foreach (var rule in LexiconData.GetRules(options))
             {
                 pairs = ReplacementRule.ApplyRules(pairs, rule);
             }
