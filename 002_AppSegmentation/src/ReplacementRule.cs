@@ -111,11 +111,11 @@ namespace App.Segmentation{
 						string value = mt.Value;
 						// The text must split on " → " into exactly two parts, or the line is
 						// rejected.
-						string[] giveList = value.Split(new[] { " → " }, StringSplitOptions.RemoveEmptyEntries);
-						if(giveList.Length != 2)
+						string[] forms = value.Split(new[] { " → " }, StringSplitOptions.RemoveEmptyEntries);
+						if(forms.Length != 2)
 							return null;
 
-						ReplacementRule _rule = new ReplacementRule(giveList[0].Trim(), giveList[1].Trim());
+						ReplacementRule _rule = new ReplacementRule(forms[0].Trim(), forms[1].Trim());
 
 						// Each "(" group is one condition: its type, its value, then the relative
 						// offsets, e.g. "(tag TO -1 2".

@@ -85,11 +85,11 @@ namespace App.Segmentation
         {
             if (cryptKey == null || cryptKey.Length != KeySize / Constants.ReadInt32(1212))
             {
-                throw new ArgumentException(string.Format(Messages.GetString(1372), (object)KeySize), Messages.GetString(1421));
+                throw new ArgumentException(string.Format(Messages.GetString(1372), KeySize), Messages.GetString(1421));
             }
             if (authKey == null || authKey.Length != KeySize / Constants.ReadInt32(1216))
             {
-                throw new ArgumentException(string.Format(Messages.GetString(1372), (object)KeySize), Messages.GetString(1438));
+                throw new ArgumentException(string.Format(Messages.GetString(1372), KeySize), Messages.GetString(1438));
             }
             if (secretMessage == null || secretMessage.Length < Constants.ReadInt32(1220))
             {
@@ -147,11 +147,11 @@ namespace App.Segmentation
         {
             if (cryptKey == null || cryptKey.Length != KeySize / Constants.ReadInt32(1240))
             {
-                throw new ArgumentException(string.Format(Messages.GetString(1453), (object)KeySize), Messages.GetString(1421));
+                throw new ArgumentException(string.Format(Messages.GetString(1453), KeySize), Messages.GetString(1421));
             }
             if (authKey == null || authKey.Length != KeySize / Constants.ReadInt32(1244))
             {
-                throw new ArgumentException(string.Format(Messages.GetString(1512), (object)KeySize), Messages.GetString(1438));
+                throw new ArgumentException(string.Format(Messages.GetString(1512), KeySize), Messages.GetString(1438));
             }
             if (encryptedMessage == null || encryptedMessage.Length == 0)
             {
@@ -219,7 +219,7 @@ namespace App.Segmentation
             nonSecretPayload = nonSecretPayload ?? new byte[Constants.ReadInt32(1292)];
             if (string.IsNullOrWhiteSpace(password) || password.Length < MinPasswordLength)
             {
-                throw new ArgumentException(string.Format(Messages.GetString(1569), (object)MinPasswordLength), Messages.GetString(1666));
+                throw new ArgumentException(string.Format(Messages.GetString(1569), MinPasswordLength), Messages.GetString(1666));
             }
             if (secretMessage == null || secretMessage.Length == 0)
             {
@@ -258,7 +258,7 @@ namespace App.Segmentation
         {
             if (string.IsNullOrWhiteSpace(password) || password.Length < MinPasswordLength)
             {
-                throw new ArgumentException(string.Format(Messages.GetString(1569), (object)MinPasswordLength), Messages.GetString(1666));
+                throw new ArgumentException(string.Format(Messages.GetString(1569), MinPasswordLength), Messages.GetString(1666));
             }
             if (encryptedMessage == null || encryptedMessage.Length == 0)
             {

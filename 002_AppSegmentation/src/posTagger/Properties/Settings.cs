@@ -1,4 +1,3 @@
-using posTagger.Properties;
 using System.CodeDom.Compiler;
 using System.Configuration;
 

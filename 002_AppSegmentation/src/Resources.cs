@@ -9,13 +9,13 @@ namespace App.Segmentation
 {
 	[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
 	[DebuggerNonUserCode]
-	internal sealed class Resources2
+	internal sealed class Resources
 	{
 		private static ResourceManager resourceMan;
 
 		private static CultureInfo resourceCulture;
 
-		internal Resources2()
+		internal Resources()
 		{
 		}
 
@@ -24,12 +24,12 @@ namespace App.Segmentation
 		{
 			get
 			{
-				if (object.ReferenceEquals(Resources2.resourceMan, null))
+				if (object.ReferenceEquals(Resources.resourceMan, null))
 				{
-					ResourceManager manager = new ResourceManager(Messages.GetString(1683), typeof(Resources2).Assembly);
-					Resources2.resourceMan = manager;
+					ResourceManager manager = new ResourceManager(Messages.GetString(1683), typeof(Resources).Assembly);
+					Resources.resourceMan = manager;
 				}
-				return Resources2.resourceMan;
+				return Resources.resourceMan;
 			}
 		}
 
@@ -38,11 +38,11 @@ namespace App.Segmentation
 		{
 			get
 			{
-				return Resources2.resourceCulture;
+				return Resources.resourceCulture;
 			}
 			set
 			{
-				Resources2.resourceCulture = value;
+				Resources.resourceCulture = value;
 			}
 		}
 	}
