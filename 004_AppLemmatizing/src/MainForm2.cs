@@ -63,7 +63,7 @@ namespace App.Lemmatizing
                 return LanguageId.Parallel;
             }
         }
-        private void LemmatizeButton_Click(object d, EventArgs e)
+        private void LemmatizeButton_Click(object sender, EventArgs e)
         {
             Stopwatch stopwatch = Stopwatch.StartNew();
             if (!string.IsNullOrEmpty(textBoxInput.Text))
@@ -71,7 +71,7 @@ namespace App.Lemmatizing
                 List<Token> tokens = Tokenizer.Tokenize(textBoxInput.Text, SelectedLevel, SelectedUnit);
                 // The unit is passed to the formatter as a LevelOfLemmatizer by its integer value,
                 // so the two enums must keep matching numeric values for each unit.
-                textBoxOutput.Text = ResultFormatter.JoinTokens(tokens, false, (Lemmatizer.LevelOfLemmatizer)((int)SelectedUnit), new string[] { "  " + default(ProcessingMode).ToString(), "   " + default(ProcessingMode).ToString() });
+                textBoxOutput.Text = ResultFormatter.JoinTokens(tokens, false, (Lemmatizer.LevelOfLemmatizer)SelectedUnit, new string[] { "  " + default(ProcessingMode).ToString(), "   " + default(ProcessingMode).ToString() });
                 // The elapsed time is read before Stop, and it covers both tokenizing and
                 // formatting.
                 textBoxTime.Text = stopwatch.ElapsedMilliseconds + AppResources.text__ms;
@@ -85,7 +85,7 @@ namespace App.Lemmatizing
             stopwatch.Stop();
         }
 
-        private void OpenButton_Click(object d, EventArgs e)
+        private void OpenButton_Click(object sender, EventArgs e)
         {
             using (OpenFileDialog dialog = new OpenFileDialog
             {
@@ -99,7 +99,7 @@ namespace App.Lemmatizing
             }
         }
 
-        private void CopyButton_Click(object d, EventArgs e)
+        private void CopyButton_Click(object sender, EventArgs e)
         {
             if (!string.IsNullOrEmpty(textBoxOutput.Text))
             {
@@ -107,13 +107,13 @@ namespace App.Lemmatizing
             }
         }
 
-        private void MainForm2_KeyDown(object d, KeyEventArgs e)
+        private void MainForm2_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyData.Equals(Keys.F5))
             {
                 // Passing the KeyEventArgs as EventArgs is valid because the handler only needs
                 // the base type; KeyPreview on the form lets F5 reach here from any control.
-                LemmatizeButton_Click(d, e);
+                LemmatizeButton_Click(sender, e);
             }
             else if (e.KeyData == Keys.Escape)
             {
@@ -133,34 +133,33 @@ namespace App.Lemmatizing
             }
         }
 
-        private void OutputTextBox_MouseDown(object d, MouseEventArgs e)
+        private void OutputTextBox_MouseDown(object sender, MouseEventArgs e)
         {
-            MouseButtons button = e.Button;
         }
 
-        private void ClearButton_Click(object d, EventArgs e)
+        private void ClearButton_Click(object sender, EventArgs e)
         {
             textBoxInput.Clear();
             textBoxOutput.Clear();
             textBoxInput.Focus();
         }
-        private void ExitButton_Click(object d, EventArgs e)
+        private void ExitButton_Click(object sender, EventArgs e)
         {
             // The Exit button shows a description of the input text, then closes the form.
-            DialogResult result = MessageBox.Show(Tokenizer.Describe(textBoxInput.Text, false), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(Tokenizer.Describe(textBoxInput.Text, false), "", MessageBoxButtons.OK, MessageBoxIcon.Information);
             Close();
         }
-        private void InputTextBox_Enter(object d, EventArgs e)
+        private void InputTextBox_Enter(object sender, EventArgs e)
         {
             // Each time the input box gains focus, the input language switches.
             SharedHelpers.SelectEnglishInputLanguage();
         }
 
-        private void AboutButton_Click(object d, EventArgs e)
+        private void AboutButton_Click(object sender, EventArgs e)
         {
             using (ImageViewerForm about = new ImageViewerForm())
             {
-                DialogResult result = about.ShowDialog();
+                about.ShowDialog();
             }
         }
         public MainForm2()

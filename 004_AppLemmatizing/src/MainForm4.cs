@@ -119,9 +119,8 @@ namespace App.Lemmatizing
 
             for (int i = 0; i < pos.Length; i += 1)
             {
-                string sen = "---SENTENCE_" + (i + 1).ToString() + "---";
-                TreeNode node_sen = new TreeNode(sen);
-                int ii = 0;
+                TreeNode node_sen = new TreeNode("---SENTENCE_" + (i + 1).ToString() + "---");
+                int phraseIndex = 0;
 
                 for (; first < pos[i]; )
                 {
@@ -130,9 +129,8 @@ namespace App.Lemmatizing
                     // An NP runs until the next boundary entry, or the end of pos_words.
                     for (last = first; last < pos_words.Length && pos_words[last] != StringTable.ReadString(973); ) last += 1;
 
-                    string NP = "---NP" + (ii + 1).ToString() + "---";
-                    ii += 1;
-                    TreeNode node_NP = new TreeNode(NP);
+                    TreeNode node_NP = new TreeNode("---NP" + (phraseIndex + 1).ToString() + "---");
+                    phraseIndex += 1;
 
                     for (int j = first; j < pos_words.Length && j < last + EmbeddedData.ReadInt32(1560); j += 3)
                     {
@@ -144,8 +142,7 @@ namespace App.Lemmatizing
 
                         for (; k < pos_words.Length && k < j + 3; k += 3)
                         {
-                            string W = ner_words[k] + "$" + words[k];
-                            node_POS_WORD.Nodes.Add(W);
+                            node_POS_WORD.Nodes.Add(ner_words[k] + "$" + words[k]);
                         } // for
                         node_NP.Nodes.Add(node_POS_WORD);
                     } // for

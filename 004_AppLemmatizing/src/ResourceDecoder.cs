@@ -42,21 +42,21 @@ namespace App.Lemmatizing
         private static byte[] GetPublicKeyToken(Assembly assembly) {
             try {
                 string fullName = assembly.FullName;
-                int num = fullName.IndexOf("PublicKeyToken=");
-                if (num < 0) {
-                    num = fullName.IndexOf("publickeytoken=");
+                int tokenIndex = fullName.IndexOf("PublicKeyToken=");
+                if (tokenIndex < 0) {
+                    tokenIndex = fullName.IndexOf("publickeytoken=");
                 }
-                if (num < 0) {
+                if (tokenIndex < 0) {
                     return null;
                 }
-                // Fifteen is the length of "PublicKeyToken=", so num then points at the first hex
-                // digit.
-                num += 15;
-                if (fullName[num] == 'n' || fullName[num] == 'N') {
+                // Fifteen is the length of "PublicKeyToken=", so tokenIndex then points at the first
+                // hex digit.
+                tokenIndex += 15;
+                if (fullName[tokenIndex] == 'n' || fullName[tokenIndex] == 'N') {
                     return null;
                 }
-                string s = fullName.Substring(num, 16);
-                long value = long.Parse(s, NumberStyles.HexNumber);
+                string hexToken = fullName.Substring(tokenIndex, 16);
+                long value = long.Parse(hexToken, NumberStyles.HexNumber);
                 byte[] array = BitConverter.GetBytes(value);
                 Array.Reverse(array);
                 return array;
